@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Net.Mail;
-using CookieHelp;
 
 public partial class Admin_Common_QQEmailLogin : System.Web.UI.Page
 {

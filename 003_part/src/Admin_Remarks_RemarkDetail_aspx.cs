@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Maticsoft.Common;
 
 public partial class Admin_Remarks_RemarkDetail : AdminPage
 {

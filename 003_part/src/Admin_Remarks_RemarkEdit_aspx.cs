@@ -6,8 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Maticsoft.SysConfig;
-using Maticsoft.Common;
 using Maticsoft.Model;
 using Maticsoft.DAL;
 

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Maticsoft.Common;
 using Maticsoft.DAL;
 
 public partial class Admin_Remarks_RemarkList : AdminPage

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Maticsoft.DAL;
 using Maticsoft.Model;
-using Maticsoft.OfficeCommon;
 
 public partial class Admin_ConJiZhang : AdminPage
 {

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
 using Maticsoft.DAL;
-using Maticsoft.Common;
 using Maticsoft.Model;
 
 public partial class Admin_SysLogin : System.Web.UI.Page

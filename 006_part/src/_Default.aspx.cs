@@ -10,7 +10,7 @@ public partial class _Default : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        // Relative URL resolves within this folder; Redirect ends the response.
-        Response.Redirect("SysLogin.aspx");
+        // The login page lies in the Admin folder; Redirect ends the response.
+        Response.Redirect("Admin/SysLogin.aspx");
     }
 }

@@ -452,7 +452,7 @@ public class StrHelper
 
     public static int GetMaxId(string columnName, string tableName)
     {
-        return DBUtility.DbHelperSQL.GetMaxID(columnName, tableName);
+        return Maticsoft.DBUtility.DbHelperSQL.GetMaxID(columnName, tableName);
     }
 
     /// <summary>
@@ -463,7 +463,7 @@ public class StrHelper
     /// <param name="tempNum"></param>
     public static int GetMaxId(string columnName, string tableName, int tempNum)
     {
-        return DBUtility.DbHelperSQL.GetMaxID(columnName, tableName) + tempNum;
+        return Maticsoft.DBUtility.DbHelperSQL.GetMaxID(columnName, tableName) + tempNum;
     }
 
     /// <summary>
@@ -489,7 +489,7 @@ public class StrHelper
     {
         string sqlQuery = "select distinct l.CategoryId,c.c_name  from " + tName + " l,ConCategory c where l.CategoryId = c.c_id";
         DataTable catDt = new DataTable();
-        catDt = DBUtility.DbHelperSQL.Query(sqlQuery).Tables[0];
+        catDt = Maticsoft.DBUtility.DbHelperSQL.Query(sqlQuery).Tables[0];
         return catDt;
     }
 

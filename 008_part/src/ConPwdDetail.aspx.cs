@@ -8,9 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using Maticsoft.DAL;
 using Maticsoft.Model;
-using Maticsoft.StringHelper;
-using Maticsoft.EncodeHelper;
-using Maticsoft.MailHelper;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using Maticsoft.DAL;
 using Maticsoft.Model;
-using Maticsoft.StringHelper;
 
 
 public partial class Admin_PwdMsg_ConPwdList : AdminPage

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Maticsoft.DAL;
 using Wuqi.Webdiyer;
-using Maticsoft.Common;
 using Maticsoft.Model;
 
 public partial class Admin_JiZhang_ConJiZhangList : AdminPage

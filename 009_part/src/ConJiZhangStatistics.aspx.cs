@@ -8,11 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Maticsoft.Model;
 using Maticsoft.DAL;
-using DBUtility;
-using Maticsoft.IDAL;
-using Maticsoft.DALFactory;
-using Maticsoft.BLL;
-using Maticsoft.Common;
+using Maticsoft.DBUtility;
 
 public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
 {

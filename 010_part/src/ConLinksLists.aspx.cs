@@ -9,7 +9,6 @@ using System.Web.Profile;
 using Wuqi.Webdiyer;
 using Maticsoft.Model;
 using Maticsoft.DAL;
-using Maticsoft.BLL;
 
 public partial class Admin_Links_ConLinksLists : AdminPage
 {

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using Maticsoft.Model;
 using Maticsoft.DAL;
-using Maticsoft.BLL;
 
 
 public partial class Admin_Links_ConListEdit : AdminPage
