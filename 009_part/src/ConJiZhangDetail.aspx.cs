@@ -36,7 +36,7 @@ public partial class Admin_JiZhang_ConJiZhangDetail : AdminPage
 
         lbl_Category.Text = ctDal.GetTitleByID(entity.CategoryId.ToString());
 
-        lbl_person.Text = accountDal.GetAccountNameById(Convert.ToInt32(entity.InputBy)).ToString();
+        lbl_person.Text = accountDal.GetPerNameByPerId(Convert.ToInt32(entity.personId)).ToString();
 
         lbl_Remork.Text = entity.jz_RemarkId == null ? "无" : "有";
 
