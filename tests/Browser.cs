@@ -78,7 +78,7 @@ public class Browser
                 return name;
             }
         }
-        foreach (Match m in Regex.Matches(Html, @"__doPostBack\(&#39;([^&]*)&#39;|__doPostBack\('([^']*)'"))
+        foreach (Match m in Regex.Matches(Html, @"__doPostBack\(\\?&#39;([^&\\]*)\\?&#39;|__doPostBack\('([^']*)'"))
         {
             string name = m.Groups[1].Success && m.Groups[1].Value != "" ? m.Groups[1].Value : m.Groups[2].Value;
             if (name == id || name.EndsWith("$" + id))
@@ -99,16 +99,16 @@ public class Browser
     public List<(string Value, string Text)> Options(string id)
     {
         string name = Regex.Escape(Name(id));
-        var select = Regex.Match(Html, "<select[^>]*name=\"" + name + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline);
-        return Regex.Matches(select.Groups[1].Value, "<option[^>]*value=\"([^\"]*)\"[^>]*>([^<]*)</option>")
-            .Select(m => (WebUtility.HtmlDecode(m.Groups[1].Value), WebUtility.HtmlDecode(m.Groups[2].Value).Trim()))
+        var select = Regex.Match(Html, "<select[^>]*name=\"" + name + "\"" + TagBody + ">(.*?)</select>", RegexOptions.Singleline);
+        return Regex.Matches(select.Groups[1].Value, "<option(" + TagBody + ")>([^<]*)</option>")
+            .Select(m => (Attributes(m.Groups[1].Value).GetValueOrDefault("value", ""), WebUtility.HtmlDecode(m.Groups[2].Value).Trim()))
             .ToList();
     }
 
     public Dictionary<string, string> Fields()
     {
         var fields = new Dictionary<string, string>();
-        foreach (Match m in Regex.Matches(Html, "<input([^>]*)>"))
+        foreach (Match m in Regex.Matches(Html, "<input(" + TagBody + ")>"))
         {
             var a = Attributes(m.Groups[1].Value);
             string type = a.GetValueOrDefault("type", "text").ToLowerInvariant();
@@ -128,10 +128,10 @@ public class Browser
                 fields[name] = a.GetValueOrDefault("value", "");
             }
         }
-        foreach (Match m in Regex.Matches(Html, "<select([^>]*)>(.*?)</select>", RegexOptions.Singleline))
+        foreach (Match m in Regex.Matches(Html, "<select(" + TagBody + ")>(.*?)</select>", RegexOptions.Singleline))
         {
             var a = Attributes(m.Groups[1].Value);
-            var options = Regex.Matches(m.Groups[2].Value, "<option([^>]*)>");
+            var options = Regex.Matches(m.Groups[2].Value, "<option(" + TagBody + ")>");
             var chosen = options.FirstOrDefault(o => o.Groups[1].Value.Contains("selected")) ?? options.FirstOrDefault();
             if (a.TryGetValue("name", out string name) && chosen != null && !a.ContainsKey("disabled"))
             {
@@ -148,6 +148,9 @@ public class Browser
         }
         return fields;
     }
+
+    /// <summary>What stands between a tag's name and its closing bracket; quoted values may hold '>'.</summary>
+    private const string TagBody = "(?:[^>\"]|\"[^\"]*\")*";
 
     private static Dictionary<string, string> Attributes(string tag)
     {

@@ -160,7 +160,7 @@ public partial class Admin_Remarks_RemarkEdit : AdminPage
             else if (action.Equals(AdminPage.ACTION_MODIFY))//修改
             {
                 dalRemark.Update(entity);
-                Response.Redirect("RemarkList.aspx");
+                Response.Redirect("ConRemarkList.aspx");
             }
         }
         else

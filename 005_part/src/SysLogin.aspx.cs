@@ -62,6 +62,7 @@ public partial class Admin_SysLogin : System.Web.UI.Page
     }
     protected void bt_guest_Click(object sender, EventArgs e)
     {
+        guest.g_parentId = 0;
         guest.g_Nnames = txt_names.Text.Trim();
         guest.g_Title =txt_title.Text.Trim();
         guest.g_Content = txt_content.Text.Trim();
@@ -93,6 +94,6 @@ public partial class Admin_SysLogin : System.Web.UI.Page
     }
     protected void btn_more_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Common/ConGuestBook.aspx");
+        Response.Redirect("ConGuestBook.aspx");
     }
 }
