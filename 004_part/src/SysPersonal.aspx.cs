@@ -85,7 +85,8 @@ public partial class Admin_SysPersonal : AdminPage
     }
     protected void lb_Del_Command(object sender, CommandEventArgs e)
     {
-
+        dal.Delete(Convert.ToInt32(e.CommandArgument));
+        Bind_Gridview();
     }
     protected void ib_Edit_Click(object sender, EventArgs e)
     {

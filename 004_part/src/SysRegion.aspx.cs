@@ -128,7 +128,8 @@ public class Admin_SysRegion : AdminPage
     }
     protected void lb_Del_Command(object sender, CommandEventArgs e)
     {
-
+        dal.Delete(Convert.ToInt32(e.CommandArgument));
+        Bind_Gridview();
     }
     protected void ib_Edit_Click(object sender, EventArgs e)
     {

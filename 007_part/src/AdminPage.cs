@@ -297,7 +297,7 @@ public class AdminPage : System.Web.UI.Page
     {
         string orderSql = "select DeptName from SysPersonnelDept where DeptId=" + deptId;
         if (deptId == 0) return "根";
-        return Maticsoft.DBUtility.DbHelperSQL.GetSingle(orderSql).ToString();
+        return Convert.ToString(Maticsoft.DBUtility.DbHelperSQL.GetSingle(orderSql));
     }
 
     /// <summary>
@@ -308,6 +308,6 @@ public class AdminPage : System.Web.UI.Page
     public static String GetDeptNameByPersonId(int personId)
     {
         string orderSql = "select DeptName from SysPersonnelDept where DeptId=(select top 1 DeptId from SysPersonnel where PerId=" + personId + ")";
-        return Maticsoft.DBUtility.DbHelperSQL.GetSingle(orderSql).ToString();
+        return Convert.ToString(Maticsoft.DBUtility.DbHelperSQL.GetSingle(orderSql));
     }
 }

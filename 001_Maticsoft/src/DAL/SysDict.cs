@@ -70,7 +70,7 @@ namespace Maticsoft.DAL
             OleDbParameter[] parameters = {
 					new OleDbParameter("@DictType", OleDbType.VarChar,50)			};
             parameters[0].Value = dictType ?? "";
-            return (int)DbHelperSQL.GetSingle(sql, parameters);
+            return (int)(DbHelperSQL.GetSingle(sql, parameters) ?? 0);
         }
 
         /// <summary>
