@@ -47,7 +47,7 @@ http {
 }
 CONF
 
-fastcgi-mono-server4 /applications=/:"$SITE_DIR" /socket=unix:"$RUN_DIR/fcgi.sock" &
+fastcgi-mono-server4 /applications=/:"$SITE_DIR" /socket=unix /filename="$RUN_DIR/fcgi.sock" &
 FCGI=$!
 nginx -c "$RUN_DIR/nginx.conf" &
 NGINX=$!
