@@ -23,25 +23,6 @@ public class BookkeepingTests
             $"values ({type},{money},'{desc}','{year}-{month:00}-05',{year},{month},0,1,{category},{inputBy},{person}); select last_insert_rowid();");
     }
 
-    private Browser Admin(string path)
-    {
-        var b = new Browser(site.BaseUrl);
-        b.Login();
-        b.Get(path);
-        return b;
-    }
-
-    /// <summary>The form name of the tree check box of the node with this text.</summary>
-    private static string Node(Browser b, string text)
-    {
-        return Regex.Match(b.Html, "name=\"([^\"]+)\" type=\"checkbox\" /><span[^>]*>" + text + "<").Groups[1].Value;
-    }
-
-    private static string Label(Browser b, string id)
-    {
-        return Regex.Match(b.Html, "id=\"[\\w]*" + id + "\">([^<]*)<").Groups[1].Value;
-    }
-
     /// <summary>The descriptions of the list's rows, in order.</summary>
     private static List<string> Rows(Browser b)
     {
@@ -60,16 +41,16 @@ public class BookkeepingTests
     public void AddEntryStoresSignedAmountAndDateParts(string type, string category, string money, string stored, bool addContinue)
     {
         string desc = "新增" + type;
-        var b = Admin(Edit + "?action=Add");
+        var b = site.Admin(Edit + "?action=Add");
         if (type == "1")
         {
             b.Post(new() { ["rbl_type_list"] = "1" }, target: "rbl_type_list");
         }
         string root = type == "1" ? "收入" : "支出";
-        b.Post(new() { [Node(b, root)] = "on" }, button: "bt_save");
+        b.Post(new() { [b.Node(root)] = "on" }, button: "bt_save");
         Assert.Equal(new[] { "不允许选择根节点！" }, b.Alerts);
-        b.Post(new() { [Node(b, category)] = "on" }, button: "bt_save");
-        Assert.Equal(category, Label(b, "CategoryId_Display"));
+        b.Post(new() { [b.Node(category)] = "on" }, button: "bt_save");
+        Assert.Equal(category, b.Label("CategoryId_Display"));
         b.Post(new() { ["ddl_deptList"] = "1" }, target: "ddl_deptList");
         b.Post(new() { ["ddl_personList"] = "1", ["txt_Date"] = "2050-03-15", ["txt_year"] = "x" }, target: "txt_year");
         Assert.Equal(("2050", "3"), (b.Value("txt_year"), b.Value("txt_month")));
@@ -94,7 +75,7 @@ public class BookkeepingTests
     public void SaveWithMissingInputsJoinsTheMessages()
     {
         string count = site.Sql("select count(*) from ConJiZhang");
-        var b = Admin(Edit + "?action=Add");
+        var b = site.Admin(Edit + "?action=Add");
         b.Post(button: "btnSave");
         Assert.Equal(new[] { "请输入日期！请点击年份输入框！请选择相关人员！请选择类别！请输入金额！请输入说明！" }, b.Alerts);
 
@@ -107,10 +88,10 @@ public class BookkeepingTests
     public void ModifyShowsStoredValuesAndUpdatesTheRow()
     {
         string id = Entry(0, -20, "改前", 2050, 6);
-        var b = Admin(Edit + "?action=Modify&guid=" + id);
+        var b = site.Admin(Edit + "?action=Modify&guid=" + id);
         Assert.Equal(("-20", "改前", "2050", "6", "5", "1"),
             (b.Value("txt_money"), b.Value("txt_content"), b.Value("txt_year"), b.Value("txt_month"), b.Value("CategoryId"), b.Value("ddl_personList")));
-        Assert.Equal("餐饮", Label(b, "CategoryId_Display"));
+        Assert.Equal("餐饮", b.Label("CategoryId_Display"));
         Assert.Equal("rb_ZhiChu", b.Value("jz_type"));
 
         b.Post(new() { ["txt_money"] = "25", ["jz_type"] = "rb_ShouRu", ["txt_content"] = "改后", ["txt_Date"] = "2050-07-02" }, button: "btnSave");
@@ -128,7 +109,7 @@ public class BookkeepingTests
         }
         Entry(1, 300, "列表收", 2051, 1, category: 4);
         Entry(0, -30, "列表支", 2051, 1, person: 9101);
-        var b = Admin(List);
+        var b = site.Admin(List);
         Assert.Equal(new[] { "列表支", "列表收", "页9", "页8", "页7", "页6", "页5", "页4", "页3", "页2" }, Rows(b));
         b.Post(target: "AspNetPager1", argument: "2");
         Assert.Equal("页1", Rows(b)[0]);
@@ -172,11 +153,11 @@ public class BookkeepingTests
     {
         site.Sql("insert into SysPersonnel(PerId,DeptId,PerName) values (9102,1,'详情丙');");
         string id = Entry(0, -8.5m, "详情", 2050, 9, person: 9102);
-        var b = Admin("/Admin/JiZhang/ConJiZhangDetail.aspx?jzId=" + id);
+        var b = site.Admin("/Admin/JiZhang/ConJiZhangDetail.aspx?jzId=" + id);
         var shown = new[] { "Type", "Money", "YearMonth", "Category", "person", "inputBy", "Remork", "xf_Address", "xf_Type", "xf_xffs", "Desc" }
-            .Select(l => Label(b, "lbl_" + l));
+            .Select(l => b.Label("lbl_" + l));
         Assert.Equal(new[] { "支出", "-8.5", "2050-9", "餐饮", "详情丙", "admin", "无", "无", "刷卡", "网上", "详情" }, shown);
-        Assert.StartsWith("09/05/2050", Label(b, "lbl_date"));
+        Assert.StartsWith("09/05/2050", b.Label("lbl_date"));
     }
 
     [Fact]
@@ -186,7 +167,7 @@ public class BookkeepingTests
         Entry(1, 100, "查1", 2052, 1, category: 4, inputBy: 9103);
         Entry(0, -30.5m, "查2", 2052, 1, category: 9104, inputBy: 9103);
         Entry(0, -20, "查3", 2052, 2, category: 9104);
-        var b = Admin("/Admin/JiZhang/ConJiZhangQuery.aspx");
+        var b = site.Admin("/Admin/JiZhang/ConJiZhangQuery.aspx");
         Assert.Contains(("2052", "2052"), b.Options("ddl_year"));
         b.Post(new() { ["ddl_year"] = "2052" }, target: "ddl_year");
         Assert.Equal(new[] { "-1", "2", "1" }, b.Options("ddl_month").Select(o => o.Value));
@@ -213,7 +194,7 @@ public class BookkeepingTests
     [InlineData("lb_Category", "请先选择类别！")]
     public void QueryWithoutItsChoiceAlerts(string link, string message)
     {
-        var b = Admin("/Admin/JiZhang/ConJiZhangQuery.aspx");
+        var b = site.Admin("/Admin/JiZhang/ConJiZhangQuery.aspx");
         b.Post(target: link);
         Assert.Equal(new[] { message }, b.Alerts);
     }
@@ -225,7 +206,7 @@ public class BookkeepingTests
         Entry(0, -20.5m, "统2", 2053, 1);
         Entry(0, -9, "统3", 2053, 4);
         const string page = "/Admin/JiZhang/ConJiZhangStatistics.aspx";
-        var b = Admin(page);
+        var b = site.Admin(page);
         b.Post(target: "lb_January");
         Assert.Equal(new[] { "请先选择年份！" }, b.Alerts);
 
@@ -236,7 +217,7 @@ public class BookkeepingTests
 
         b.Get(page);
         b.Post(new() { ["ddl_year"] = "2053" }, target: "ddl_year");
-        Assert.Equal(("20.5", "50", "-29.5"), (Label(b, "lbl_hj"), Label(b, "lbl_sr"), Label(b, "lbl_zc")));
+        Assert.Equal(("20.5", "50", "-29.5"), (b.Label("lbl_hj"), b.Label("lbl_sr"), b.Label("lbl_zc")));
         Assert.All(new[] { "统1", "统2", "统3" }, d => Assert.Contains("<td>" + d + "</td>", b.Html));
         Assert.DoesNotContain("btn_cal", b.Html);
 
@@ -244,14 +225,14 @@ public class BookkeepingTests
         Assert.Contains("btn_cal", b.Html);
         b.Post(button: "btn_cal");
         Assert.Equal("month|50|-20.5|29.5", site.Sql("select stat_type,stat_inMonty,stat_outMonty,stat_money from ConStatistics where stat_year=2053 and stat_month=1"));
-        Assert.Equal(("29.5", "50", "-20.5"), (Label(b, "lbl_hj"), Label(b, "lbl_sr"), Label(b, "lbl_zc")));
+        Assert.Equal(("29.5", "50", "-20.5"), (b.Label("lbl_hj"), b.Label("lbl_sr"), b.Label("lbl_zc")));
         Assert.Contains("<td>统2</td>", b.Html);
         Assert.DoesNotContain("<td>统3</td>", b.Html);
 
         b.Post(target: "lb_March");
         Assert.Equal(new[] { "你查询的月份没有数据！" }, b.Alerts);
         b.Post(target: "lb_January");
-        Assert.Equal(("29.5", "50", "-20.5"), (Label(b, "lbl_hj"), Label(b, "lbl_sr"), Label(b, "lbl_zc")));
+        Assert.Equal(("29.5", "50", "-20.5"), (b.Label("lbl_hj"), b.Label("lbl_sr"), b.Label("lbl_zc")));
         Assert.Contains("<td>统1</td>", b.Html);
     }
 
@@ -261,11 +242,11 @@ public class BookkeepingTests
         Entry(0, -7.5m, "导出项", 2054, 3);
         Entry(1, 3, "导出收", 2054, 3, category: 4);
         site.Sql("insert into ConLinks(link_url,link_name,link_visible,InputBy,CategoryId) values ('http://a.example','导出公','public',1,48),('http://b.example','导出私','private',1,48);");
-        var b = Admin("/Admin/DataExport.aspx");
+        var b = site.Admin("/Admin/DataExport.aspx");
         string[] sums = site.Sql("select sum(jz_Money) from ConJiZhang; select sum(jz_Money) from view_ShouRu; select sum(jz_Money) from view_ZhiChu").Split('\n');
-        Assert.Equal(sums.Select(decimal.Parse), new[] { "lbl_JieYu", "lbl_ShouRu", "lbl_ZhiChu" }.Select(l => decimal.Parse(Label(b, l))));
+        Assert.Equal(sums.Select(decimal.Parse), new[] { "lbl_JieYu", "lbl_ShouRu", "lbl_ZhiChu" }.Select(l => decimal.Parse(b.Label(l))));
         string[] counts = site.Sql("select count(*) from ConLinks where link_visible='public'; select count(*) from ConLinks where link_visible='private'; select count(*) from ConLinks").Split('\n');
-        Assert.Equal(counts, new[] { "lbl_public", "lbl_private", "lbl_all" }.Select(l => Label(b, l)));
+        Assert.Equal(counts, new[] { "lbl_public", "lbl_private", "lbl_all" }.Select(l => b.Label(l)));
 
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         var gb2312 = Encoding.GetEncoding("GB2312");

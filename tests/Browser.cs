@@ -105,6 +105,18 @@ public class Browser
             .ToList();
     }
 
+    /// <summary>The form name of the tree check box of the node with this text.</summary>
+    public string Node(string text)
+    {
+        return Regex.Match(Html, "name=\"([^\"]+)\" type=\"checkbox\" /><span[^>]*>" + text + "<").Groups[1].Value;
+    }
+
+    /// <summary>The text of the element with this control ID (a label or span).</summary>
+    public string Label(string id)
+    {
+        return Regex.Match(Html, "id=\"(?:\\w*_)?" + id + "\">([^<]*)<").Groups[1].Value;
+    }
+
     public Dictionary<string, string> Fields()
     {
         var fields = new Dictionary<string, string>();

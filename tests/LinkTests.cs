@@ -15,14 +15,6 @@ public class LinkTests
         this.site = site;
     }
 
-    private Browser Admin(string path)
-    {
-        var b = new Browser(site.BaseUrl);
-        b.Login();
-        b.Get(path);
-        return b;
-    }
-
     /// <summary>Stores a link of admin under 常用网站 and returns its id.</summary>
     private string Link(string name, bool open = true, string pwd = "")
     {
@@ -34,16 +26,16 @@ public class LinkTests
     [Fact]
     public void AddPublicAndPrivateLinksThenEdit()
     {
-        var b = Admin(Edit + "?action=Add");
-        b.Post(new() { [PageText.Node(b, "链接")] = "on" }, button: "bt_save");
+        var b = site.Admin(Edit + "?action=Add");
+        b.Post(new() { [b.Node("链接")] = "on" }, button: "bt_save");
         Assert.Equal(new[] { "不允许选择根节点！" }, b.Alerts);
-        b.Post(new() { [PageText.Node(b, "常用网站")] = "on" }, button: "bt_save");
-        Assert.Equal("常用网站", PageText.Label(b, "CategoryId_Display"));
+        b.Post(new() { [b.Node("常用网站")] = "on" }, button: "bt_save");
+        Assert.Equal("常用网站", b.Label("CategoryId_Display"));
         b.Post(new() { ["txt_LinkName"] = "link-open", ["txtUrl"] = "http://open.test/", ["txtNotes"] = "n1" }, button: "btnSave");
         Assert.EndsWith(Edit + "?action=Add", b.Url);
         Assert.Equal("", b.Value("txt_LinkName"));
 
-        b.Post(new() { [PageText.Node(b, "常用网站")] = "on" }, button: "bt_save");
+        b.Post(new() { [b.Node("常用网站")] = "on" }, button: "bt_save");
         b.Post(new() { ["rdIspublic"] = "0" }, target: "rdIspublic");
         b.Post(new() { ["txt_LinkName"] = "link-closed", ["txtUrl"] = "http://closed.test/", ["txt_password"] = "lp1", ["chkAddContinue"] = "on" }, button: "btnSave");
         Assert.EndsWith(Edit + "?action=Add&chkAddContinue=True", b.Url);
@@ -65,7 +57,7 @@ public class LinkTests
     {
         string open = Link("link-list-open");
         string closed = Link("link-list-closed", open: false, pwd: "cp1");
-        var b = Admin(List);
+        var b = site.Admin(List);
         b.Post(new() { ["txt_LinkName"] = "link-list", ["ddl_category"] = "48" }, button: "btn_search");
         Assert.Contains(">link-list-closed<", b.Html);
         b.Post(target: PageText.After(b, ">link-list-open<", "lk_Query"));
@@ -81,9 +73,9 @@ public class LinkTests
         Assert.Equal("ConListDetail.aspx?guid=" + closed, PageText.Dialog(b));
 
         b.Get("/Admin/Links/" + PageText.Dialog(b));
-        Assert.Equal("link-list-closed", PageText.Label(b, "lbl_title"));
-        Assert.Equal("http://link-list-closed.test/", PageText.Label(b, "lbl_url"));
-        Assert.Equal("notes of link-list-closed", PageText.Label(b, "lbl_nate"));
+        Assert.Equal("link-list-closed", b.Label("lbl_title"));
+        Assert.Equal("http://link-list-closed.test/", b.Label("lbl_url"));
+        Assert.Equal("notes of link-list-closed", b.Label("lbl_nate"));
 
         site.AddAccount("linkuser", 3);
         var user = new Browser(site.BaseUrl);
@@ -107,7 +99,7 @@ public class LinkTests
             "(link_url,link_name,link_visible,link_status,InputBy,CategoryId) select 'http://x.test/','link-many','public','public',1,48 from n;");
         Link("link-menu-open");
         Link("link-menu-closed", open: false, pwd: "mp");
-        var b = Admin("/Admin/Links/ConLinksLists.aspx");
+        var b = site.Admin("/Admin/Links/ConLinksLists.aspx");
         var names = () => Regex.Matches(b.Html, "<li><a href='[^']*' target=[^>]*>([^<]*)</a>").Select(m => m.Groups[1].Value).ToList();
         int pages = int.Parse(site.Sql("select (count(*) + 9) / 10 from ConLinks where link_visible='public'"));
         Assert.Equal(10, names().Count);

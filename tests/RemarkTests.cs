@@ -15,14 +15,6 @@ public class RemarkTests
         this.site = site;
     }
 
-    private Browser Admin(string path)
-    {
-        var b = new Browser(site.BaseUrl);
-        b.Login();
-        b.Get(path);
-        return b;
-    }
-
     /// <summary>Stores a remark of admin for person 1 and returns its id.</summary>
     private string Remark(string title, int complete = 0, string statue = "public", string pwd = "")
     {
@@ -33,7 +25,7 @@ public class RemarkTests
     [Fact]
     public void AddThenEditADraftRemark()
     {
-        var b = Admin(Edit + "?action=Add");
+        var b = site.Admin(Edit + "?action=Add");
         b.Post(new() { ["ddl_deptList"] = "1" }, target: "ddl_deptList");
         b.Post(new() { ["pub"] = "rdIspublic0" });
         b.Post(new()
@@ -57,7 +49,7 @@ public class RemarkTests
     [Fact]
     public void CheckInputNamesEachMissingField()
     {
-        var b = Admin(Edit + "?action=Add");
+        var b = site.Admin(Edit + "?action=Add");
         b.Post(button: "btnSave");
         Assert.Equal(new[] { "请输入标题，或者标题少于3个字符！请输入发生时间！请选择类别！请输入发生地点！" }, b.Alerts);
         b.Post(new() { ["txt_RemarkTitle"] = "abcd", ["txtTimeFs"] = "2024-05-01", ["ddl_RemarkCategory"] = "42", ["txt_RemarkAddress"] = "x" }, button: "btnSave");
@@ -70,7 +62,7 @@ public class RemarkTests
     {
         string open = Remark("remark-list-open");
         string done = Remark("remark-list-done", complete: 1, statue: "draft", pwd: "dp1");
-        var b = Admin(List);
+        var b = site.Admin(List);
         b.Post(new() { ["txt_Title"] = "remark-list", ["ddl_RemarkCategory"] = "42", ["suc"] = "rdIsSuc1" }, button: "btn_search");
         Assert.DoesNotContain(">remark-list-open<", b.Html);
         Assert.Contains(">remark-list-done<", b.Html);
@@ -107,9 +99,9 @@ public class RemarkTests
             Remark("remark-many-" + i);
             Remark("remark-many-done-" + i, complete: 1);
         }
-        var b = Admin("/Admin/Remarks/ConRemarkDetail.aspx?guid=" + id);
-        Assert.Equal("remark-secret", PageText.Label(b, "lbl_title"));
-        Assert.Equal("没有完成", PageText.Label(b, "lbl_RemarkComplete"));
+        var b = site.Admin("/Admin/Remarks/ConRemarkDetail.aspx?guid=" + id);
+        Assert.Equal("remark-secret", b.Label("lbl_title"));
+        Assert.Equal("没有完成", b.Label("lbl_RemarkComplete"));
         Assert.DoesNotContain("text of remark-secret", b.Html);
         var lists = Regex.Matches(b.Html, "<ul>(.*?)</ul>", RegexOptions.Singleline);
         Assert.Equal(new[] { 5, 5 }, lists.Select(m => Regex.Matches(m.Value, "<li>").Count));

@@ -68,6 +68,15 @@ public sealed class SiteFixture : IDisposable
         }
     }
 
+    /// <summary>A browser logged in as the seeded admin, on the given page.</summary>
+    public Browser Admin(string path)
+    {
+        var b = new Browser(BaseUrl);
+        b.Login();
+        b.Get(path);
+        return b;
+    }
+
     /// <summary>Runs SQL on the site's database with the sqlite3 CLI and returns its output.</summary>
     public string Sql(string sql)
     {

@@ -14,14 +14,6 @@ public class SystemTests
         this.site = site;
     }
 
-    private Browser Admin(string path)
-    {
-        var b = new Browser(site.BaseUrl);
-        b.Login();
-        b.Get(path);
-        return b;
-    }
-
     /// <summary>The postback target of the link button <paramref name="link"/> in the table row holding <paramref name="marker"/>.</summary>
     private static string Row(Browser b, string marker, string link)
     {
@@ -31,41 +23,30 @@ public class SystemTests
             .First(t => t != "");
     }
 
-    /// <summary>The form name of the tree check box of the category named <paramref name="text"/>.</summary>
-    private static string Node(Browser b, string text)
-    {
-        return Regex.Match(b.Html, "name=\"([^\"]+)\" type=\"checkbox\" /><span[^>]*>" + text + "<").Groups[1].Value;
-    }
-
-    private static string Span(Browser b, string id)
-    {
-        return Regex.Match(b.Html, "id=\"\\w*_" + id + "\">([^<]*)<").Groups[1].Value;
-    }
-
     [Fact]
     public void CategoriesShowAllAndAreAddedRenamedAndDeleted()
     {
-        var b = Admin("/Admin/ConCategory.aspx");
+        var b = site.Admin("/Admin/ConCategory.aspx");
         foreach (string name in new[] { "收入", "工资", "支出", "餐饮", "密码", "网站帐号", "备忘", "工作", "链接", "常用网站" })
         {
-            Assert.NotEqual("", Node(b, name));
+            Assert.NotEqual("", b.Node(name));
             Assert.Contains(b.Options("ddl_treeList"), o => o.Text == "├" + name);
         }
         Assert.Contains("<option value=\"4\">　├工资</option>", b.Html);
 
         b.Post(new() { ["txt_cname"] = "s6根" }, target: "BtnAdd");
-        b.Post(new() { ["txt_cname"] = "s6子一", [Node(b, "s6根")] = "on" }, target: "BtnAdd");
-        b.Post(new() { ["txt_cname"] = "s6子二", [Node(b, "s6根")] = "on" }, target: "BtnAdd");
+        b.Post(new() { ["txt_cname"] = "s6子一", [b.Node("s6根")] = "on" }, target: "BtnAdd");
+        b.Post(new() { ["txt_cname"] = "s6子二", [b.Node("s6根")] = "on" }, target: "BtnAdd");
         Assert.Empty(b.Alerts);
         string root = site.Sql("select c_id from ConCategory where c_name='s6根' and c_parentId=0 and c_level=0");
         Assert.Equal($"s6子一|{root}|1\ns6子二|{root}|2", site.Sql("select c_name,c_parentId,c_level from ConCategory where c_parentId=" + root + " order by c_id"));
         Assert.Matches("<option value=\"\\d+\">　├s6子二</option>", b.Html);
 
-        b.Post(new() { ["txt_cname"] = "s6子三", [Node(b, "s6子二")] = "on" }, target: "BtnEdit");
-        Assert.NotEqual("", Node(b, "s6子三"));
-        b.Post(new() { [Node(b, "s6子三")] = "on" }, target: "BtnDelete");
+        b.Post(new() { ["txt_cname"] = "s6子三", [b.Node("s6子二")] = "on" }, target: "BtnEdit");
+        Assert.NotEqual("", b.Node("s6子三"));
+        b.Post(new() { [b.Node("s6子三")] = "on" }, target: "BtnDelete");
         Assert.Empty(b.Alerts);
-        Assert.Equal("", Node(b, "s6子三"));
+        Assert.Equal("", b.Node("s6子三"));
         Assert.Equal("s6子一", site.Sql("select c_name from ConCategory where c_parentId=" + root));
     }
 
@@ -77,11 +58,11 @@ public class SystemTests
     [InlineData("BtnDelete", "", "收入", "你选择的分类有子项，请先删除子项！")]
     public void CategoryMistakesAreRefused(string button, string name, string node, string message)
     {
-        var b = Admin("/Admin/ConCategory.aspx");
+        var b = site.Admin("/Admin/ConCategory.aspx");
         var values = new Dictionary<string, string> { ["txt_cname"] = name };
         if (node != null)
         {
-            values[Node(b, node)] = "on";
+            values[b.Node(node)] = "on";
         }
         b.Post(values, target: button);
         Assert.Equal(new[] { message }, b.Alerts);
@@ -91,7 +72,7 @@ public class SystemTests
     [Fact]
     public void DictionaryIsAddedWithRowsModifiedAndViewed()
     {
-        var b = Admin("/Admin/SysDict.aspx");
+        var b = site.Admin("/Admin/SysDict.aspx");
         b.Post(target: "BtnAdd");
         Assert.EndsWith("/Admin/SysDictEdit.aspx?action=Add", b.Url);
         b.Post(button: "btnAddRow");
@@ -134,7 +115,7 @@ public class SystemTests
     {
         site.Sql("insert into SysDict(DictType,DictName,DictOrder,IsValid) select 's6Other','s6Other名',1,1 where not exists (select 1 from SysDict where DictType='s6Other')");
         string id = site.Sql("select SysDictId from SysDict where DictType='s6Other'");
-        var b = Admin($"/Admin/SysDictEdit.aspx?action={action}&guid={id}");
+        var b = site.Admin($"/Admin/SysDictEdit.aspx?action={action}&guid={id}");
         b.Post(new() { ["DictName"] = name, ["DictType"] = type }, button: "Button1");
         Assert.Equal(new[] { message }, b.Alerts);
         Assert.Equal("0", site.Sql($"select count(*) from SysDict where DictType='s6NewType' or DictName='s6新名' or (SysDictId={id} and (DictType<>'s6Other' or DictName<>'s6Other名'))"));
@@ -143,7 +124,7 @@ public class SystemTests
     [Fact]
     public void DepartmentIsAddedUnderParentEditedAndDeleted()
     {
-        var b = Admin("/Admin/SysPersonDept.aspx");
+        var b = site.Admin("/Admin/SysPersonDept.aspx");
         b.Post(new() { ["ddl_deptList"] = "1", ["txt_DeptName"] = "s6研发", ["txt_DeptCode"] = "s6D1" }, button: "ib_reg");
         Assert.Contains("<td>s6研发</td><td>s6D1</td><td>总部</td>", b.Html);
 
@@ -161,7 +142,7 @@ public class SystemTests
     [Fact]
     public void PersonIsAddedEditedWithBirthdayAndDeleted()
     {
-        var b = Admin("/Admin/SysPersonal.aspx");
+        var b = site.Admin("/Admin/SysPersonal.aspx");
         b.Post(new() { ["ddl_deptList"] = "1", ["txt_PerName"] = "s6张三", ["txt_PerNo"] = "s6P1", ["rbl_Sex"] = "女", ["txt_Nation"] = "汉" }, button: "btn_Add");
         Assert.Contains("<td>s6P1</td><td>s6张三</td><td>女</td>", b.Html);
 
@@ -182,7 +163,7 @@ public class SystemTests
     [InlineData("/Admin/SysPersonal.aspx", "txt_PerNo", "P001", "ib_Edit", "P001")]
     public void UsedCodeIsRefused(string path, string field, string code, string button, string editRow)
     {
-        var b = Admin(path);
+        var b = site.Admin(path);
         if (editRow != null)
         {
             b.Post(target: Row(b, "<td>" + editRow + "</td>", "lb_Edit"));
@@ -195,7 +176,7 @@ public class SystemTests
     [Fact]
     public void AccountIsRegisteredLogsInIsEditedAndDeleted()
     {
-        var b = Admin("/Admin/SysRegion.aspx");
+        var b = site.Admin("/Admin/SysRegion.aspx");
         Assert.Contains("<td>admin</td><td>管理员</td><td>总部</td>", b.Html);
         b.Post(new() { ["ddl_deptList"] = "1" }, target: "ddl_deptList");
         Assert.Contains(("1", "管理员"), b.Options("ddl_personList"));
@@ -238,7 +219,7 @@ public class SystemTests
     {
         site.AddAccount("s6roles", 3);
         string account = site.Sql("select SysAccountId from SysAccount where AccountName='s6roles'");
-        var b = Admin("/Admin/SysRole.aspx");
+        var b = site.Admin("/Admin/SysRole.aspx");
         b.Post(new() { ["txt_RoleName"] = "s6审计", ["txt_RoleDtl"] = "只读" }, button: "btn_saveRole");
         string role = site.Sql("select RoleId from SysRole where RoleName='s6审计'");
         b.Post(target: Row(b, $"<td>{role}</td><td>s6审计</td><td>只读</td>", "lb_Edit"));
@@ -274,7 +255,7 @@ public class SystemTests
     [InlineData("<td>1</td><td>admin", "lb_Del", null, "不允许删除系统定义的权限！")]
     public void SystemRolesAndFirstAssignmentAreProtected(string row, string link, string button, string message)
     {
-        var b = Admin("/Admin/SysRole.aspx");
+        var b = site.Admin("/Admin/SysRole.aspx");
         b.Post(target: Row(b, row, link));
         if (button != null)
         {
@@ -287,7 +268,7 @@ public class SystemTests
     [Fact]
     public void CommonRolePageListsAndAddsRoles()
     {
-        var b = Admin("/Admin/Common/SysRole.aspx");
+        var b = site.Admin("/Admin/Common/SysRole.aspx");
         Assert.Contains("<td>1</td><td>超级管理员</td>", b.Html);
         b.Post(new() { ["txt_RoleName"] = "s6访客", ["txt_RoleDtl"] = "c" }, button: "btn_saveRole");
         string role = site.Sql("select RoleId from SysRole where RoleName='s6访客'");
@@ -298,7 +279,7 @@ public class SystemTests
     [Fact]
     public void TestPageShowsUserAndSettingsQueriesAndEncrypts()
     {
-        var b = Admin("/Admin/SysTest.aspx");
+        var b = site.Admin("/Admin/SysTest.aspx");
         Assert.Equal("1|admin|0192023A7BBD73250516F069DF18B500|12345678",
             string.Join("|", b.Value("txt_userId"), b.Value("txt_userName"), b.Value("txt_loginPwd"), b.Value("txt_enPwd")));
         Assert.Equal("admin|admin@example.com|localhost|10000",
@@ -313,9 +294,9 @@ public class SystemTests
 
         // admin's stored encode-password ciphertext is admin123 under the encode password 12345678.
         b.Post(new() { ["txt_enContent"] = "admin123" }, button: "btn_en");
-        Assert.Equal("22qaRjsYb4BCf5icL+zUaQ==", Span(b, "lbl_enContent"));
+        Assert.Equal("22qaRjsYb4BCf5icL+zUaQ==", b.Label("lbl_enContent"));
         b.Post(new() { ["txt_dcContent"] = "22qaRjsYb4BCf5icL+zUaQ==" }, button: "btn_dc");
-        Assert.Equal("admin123", Span(b, "lbl_dcContent"));
+        Assert.Equal("admin123", b.Label("lbl_dcContent"));
     }
 
     [Theory]

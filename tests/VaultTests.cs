@@ -16,17 +16,6 @@ internal static class PageText
         return Regex.Match(rest, "(?:name=\"|__doPostBack\\(&#39;)([^\"&]*\\$" + id + ")[\"&]").Groups[1].Value;
     }
 
-    /// <summary>The form name of the tree check box of the node with this text.</summary>
-    public static string Node(Browser b, string text)
-    {
-        return Regex.Match(b.Html, "name=\"([^\"]+)\" type=\"checkbox\" /><span[^>]*>" + text + "<").Groups[1].Value;
-    }
-
-    public static string Label(Browser b, string id)
-    {
-        return Regex.Match(b.Html, "id=\"\\w*" + id + "\">([^<]*)<").Groups[1].Value;
-    }
-
     /// <summary>The URL a row's "view" opens in a dialog.</summary>
     public static string Dialog(Browser b)
     {
@@ -46,19 +35,11 @@ public class VaultTests
         this.site = site;
     }
 
-    private Browser Admin(string path)
-    {
-        var b = new Browser(site.BaseUrl);
-        b.Login();
-        b.Get(path);
-        return b;
-    }
-
     /// <summary>Adds a password through the edit page under 网站帐号 and returns its id.</summary>
     private string Add(Browser b, string title, string detail, string pwd)
     {
         b.Get(Edit + "?action=Add");
-        b.Post(new() { [PageText.Node(b, "网站帐号")] = "on" }, button: "bt_save");
+        b.Post(new() { [b.Node("网站帐号")] = "on" }, button: "bt_save");
         b.Post(new() { ["txt_name"] = title, ["txt_desc"] = detail, ["txt_pwd"] = pwd }, button: "BtnSave");
         return site.Sql($"select pw_Id from ConPassword where pw_Title='{title}'");
     }
@@ -66,8 +47,8 @@ public class VaultTests
     [Fact]
     public void AddStoresCiphertextThatTheDetailPageDecrypts()
     {
-        var b = Admin(Edit + "?action=Add");
-        b.Post(new() { [PageText.Node(b, "密码")] = "on" }, button: "bt_save");
+        var b = site.Admin(Edit + "?action=Add");
+        b.Post(new() { [b.Node("密码")] = "on" }, button: "bt_save");
         Assert.Equal(new[] { "不允许选择根节点！" }, b.Alerts);
 
         string id = Add(b, "vault-mail", "mail box", "s3cret!");
@@ -81,19 +62,19 @@ public class VaultTests
         b.Post(target: PageText.After(b, ">vault-mail<", "lb_Query"));
         Assert.Equal("ConPwdDetail.aspx?action=View&guid=" + id, PageText.Dialog(b));
         b.Get("/Admin/PwdMsg/" + PageText.Dialog(b));
-        Assert.Equal(row[1], PageText.Label(b, "lbl_pwd"));
-        Assert.Equal("网站帐号", PageText.Label(b, "lbl_category"));
+        Assert.Equal(row[1], b.Label("lbl_pwd"));
+        Assert.Equal("网站帐号", b.Label("lbl_category"));
         b.Post(new() { ["lbl_showPwd"] = "87654321" }, button: "bt_showPwd");
         Assert.Equal(new[] { "密码错误！" }, b.Alerts);
-        Assert.Equal(row[1], PageText.Label(b, "lbl_pwd"));
+        Assert.Equal(row[1], b.Label("lbl_pwd"));
         b.Post(new() { ["lbl_showPwd"] = "12345678" }, button: "bt_showPwd");
-        Assert.Equal("s3cret!", PageText.Label(b, "lbl_pwd"));
+        Assert.Equal("s3cret!", b.Label("lbl_pwd"));
     }
 
     [Fact]
     public void ModifySavesOnlyAfterTheEncodePasswordShowsThePassword()
     {
-        var b = Admin(List);
+        var b = site.Admin(List);
         string id = Add(b, "vault-bank", "bank", "old-pin");
         string cipher = site.Sql($"select pw_ContentPwd from ConPassword where pw_Id={id}");
 
@@ -113,13 +94,13 @@ public class VaultTests
 
         b.Get("/Admin/PwdMsg/ConPwdDetail.aspx?action=View&guid=" + id);
         b.Post(new() { ["lbl_showPwd"] = "12345678" }, button: "bt_showPwd");
-        Assert.Equal("new-pin", PageText.Label(b, "lbl_pwd"));
+        Assert.Equal("new-pin", b.Label("lbl_pwd"));
     }
 
     [Fact]
     public void ListSearchesPagesAndDeletes()
     {
-        var b = Admin(List);
+        var b = site.Admin(List);
         Add(b, "vault-find-a", "alpha", "p1");
         string second = Add(b, "vault-find-b", "beta", "p2");
 
