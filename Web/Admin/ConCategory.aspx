@@ -1,16 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/admin.Master" AutoEventWireup="true" Inherits="Admin_ConCategory" Title="分类" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <script type="text/javascript">
-        var selectMany = <%= selectMany ? "true" : "false" %>;
-        function treeViewClick() {
-            var src = window.event.target || window.event.srcElement;
-            if (src.type != "checkbox" || !src.checked || selectMany) return;
-            var boxes = document.getElementById("<%= TreeView1.ClientID %>").getElementsByTagName("input");
-            for (var i = 0; i < boxes.length; i++) {
-                if (boxes[i] != src && boxes[i].type == "checkbox") boxes[i].checked = false;
-            }
-        }
-    </script>
+    <script type="text/javascript">var selectMany = <%= selectMany ? "true" : "false" %>;</script>
     <h2>分类</h2>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>

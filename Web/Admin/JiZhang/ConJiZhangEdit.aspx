@@ -1,16 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/admin.Master" AutoEventWireup="true" Inherits="Admin_JiZhang_ConJiZhangEdit" Title="记账编辑" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <script type="text/javascript">
-        // Checking a node unchecks the others unless the page allows several.
-        function treeViewClick() {
-            var o = window.event ? window.event.srcElement : null;
-            if (!o || o.type != "checkbox" || !o.checked || <%= selectMany ? "true" : "false" %>) return;
-            var boxes = document.getElementById("<%= TreeView1.ClientID %>").getElementsByTagName("input");
-            for (var i = 0; i < boxes.length; i++) {
-                if (boxes[i] != o && boxes[i].type == "checkbox") boxes[i].checked = false;
-            }
-        }
-    </script>
+    <script type="text/javascript">var selectMany = <%= selectMany ? "true" : "false" %>;</script>
     <h2>记账</h2>
     <p>类型：<asp:RadioButtonList ID="rbl_type_list" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"
         DataTextField="c_name" DataValueField="c_id" AutoPostBack="true" OnSelectedIndexChanged="rbl_type_list_SelectedIndexChanged" /></p>
