@@ -88,15 +88,16 @@ public class BookkeepingTests
     public void ModifyShowsStoredValuesAndUpdatesTheRow()
     {
         string id = Entry(0, -20, "改前", 2050, 6);
+        site.Sql("update ConJiZhang set jz_xf_XFFS=0 where jz_id=" + id);
         var b = site.Admin(Edit + "?action=Modify&guid=" + id);
         Assert.Equal(("-20", "改前", "2050", "6", "5", "1"),
             (b.Value("txt_money"), b.Value("txt_content"), b.Value("txt_year"), b.Value("txt_month"), b.Value("CategoryId"), b.Value("ddl_personList")));
         Assert.Equal("餐饮", b.Label("CategoryId_Display"));
-        Assert.Equal("rb_ZhiChu", b.Value("jz_type"));
+        Assert.Equal(("rb_ZhiChu", "rb_xiaofeifs1", "rb_zhifufs2"), (b.Value("jz_type"), b.Value("xiaofeifs"), b.Value("zhifufs")));
 
         b.Post(new() { ["txt_money"] = "25", ["jz_type"] = "rb_ShouRu", ["txt_content"] = "改后", ["txt_Date"] = "2050-07-02" }, button: "btnSave");
         Assert.EndsWith(List, b.Url);
-        Assert.Equal("1|25|改后|2050|7", site.Sql("select jz_Type,jz_Money,jz_Desc,jz_Year,jz_Month from ConJiZhang where jz_id=" + id));
+        Assert.Equal("1|25|改后|2050|7|0|0", site.Sql("select jz_Type,jz_Money,jz_Desc,jz_Year,jz_Month,jz_xf_Type,jz_xf_XFFS from ConJiZhang where jz_id=" + id));
     }
 
     [Fact]
@@ -186,6 +187,8 @@ public class BookkeepingTests
         Assert.Equal("收入[ 100 ]", b.Value("txt_Value"));
         b.Post(new() { ["query_type"] = "rb_JieYu", ["ddl_treeList"] = "9104" }, target: "lb_Quary");
         Assert.Equal("收入[ 0 ]支出[ -30.5 ]结余[ -30.5 ]", b.Value("txt_Value"));
+        b.Post(new() { ["ddl_personList"] = "0", ["ddl_month"] = "-1" }, target: "lb_Quary");
+        Assert.Equal("收入[ 0 ]支出[ -50.5 ]结余[ -50.5 ]", b.Value("txt_Value"));
     }
 
     [Theory]
@@ -195,6 +198,7 @@ public class BookkeepingTests
     public void QueryWithoutItsChoiceAlerts(string link, string message)
     {
         var b = site.Admin("/Admin/JiZhang/ConJiZhangQuery.aspx");
+        b.Post(new() { ["ddl_deptList"] = "1" }, target: "ddl_deptList");
         b.Post(target: link);
         Assert.Equal(new[] { message }, b.Alerts);
     }
@@ -239,7 +243,7 @@ public class BookkeepingTests
     [Fact]
     public void ExportShowsTotalsAndGivesGb2312TabSeparatedFiles()
     {
-        Entry(0, -7.5m, "导出项", 2054, 3);
+        Entry(0, -7.25m, "导出项", 2054, 3);
         Entry(1, 3, "导出收", 2054, 3, category: 4);
         site.Sql("insert into ConLinks(link_url,link_name,link_visible,InputBy,CategoryId) values ('http://a.example','导出公','public',1,48),('http://b.example','导出私','private',1,48);");
         var b = site.Admin("/Admin/DataExport.aspx");
@@ -255,9 +259,10 @@ public class BookkeepingTests
         string[] lines = gb2312.GetString(b.Response.Content.ReadAsByteArrayAsync().Result).TrimEnd('\n').Split('\n');
         Assert.StartsWith("收支类型\t消费类型\t消费地点\t收支金额\t收支说明", lines[0]);
         Assert.Equal(int.Parse(site.Sql("select count(*) from ConJiZhang")) + 3, lines.Length);
-        Assert.Contains(lines, l => l.StartsWith("支出\t0\t\t-7.5\t导出项\t1\t"));
+        Assert.Contains(lines, l => l.StartsWith("支出\t0\t\t-7.25\t导出项\t1\t"));
         string[] total = lines[^1].Split('\t');
-        Assert.Equal(("合计：", "总收入", decimal.Parse(sums[1]), "总支出"), (total[0], total[2], decimal.Parse(total[3]), total[4]));
+        Assert.Equal(("合计：", decimal.Parse(sums[0]), "总收入", decimal.Parse(sums[1]), "总支出", decimal.Parse(sums[2])),
+            (total[0], decimal.Parse(total[1]), total[2], decimal.Parse(total[3]), total[4], decimal.Parse(total[5])));
 
         b.Get("/Admin/DataExport.aspx");
         b.Post(button: "ib_link_export");

@@ -79,6 +79,16 @@ public class LoginTests
     }
 
     [Fact]
+    public void MailLoginOpensTheMailPageFromAPageBelowAdmin()
+    {
+        var b = site.Admin("/Admin/Links/ConLinkList.aspx");
+        b.Post(target: "lb_mailLogin");
+        Assert.Equal("/Admin/Common/QQEmailLogin.aspx", PageText.Dialog(b));
+        b.Get(PageText.Dialog(b));
+        Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+    }
+
+    [Fact]
     public void SysStatisticalSendsNonAdminBack()
     {
         site.AddAccount("user3", 3);

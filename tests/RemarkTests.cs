@@ -67,6 +67,8 @@ public class RemarkTests
         Assert.DoesNotContain(">remark-list-open<", b.Html);
         Assert.Contains(">remark-list-done<", b.Html);
         b.Post(new() { ["suc"] = "rdIsSuc0", ["ddl_deptList"] = "1" }, target: "ddl_deptList");
+        b.Post(button: "btn_search");
+        Assert.Contains(">remark-list-open<", b.Html);
         b.Post(new() { ["ddl_personList"] = "1" }, button: "btn_search");
         Assert.Contains(">remark-list-open<", b.Html);
         Assert.DoesNotContain(">remark-list-done<", b.Html);

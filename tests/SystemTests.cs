@@ -143,13 +143,13 @@ public class SystemTests
     public void PersonIsAddedEditedWithBirthdayAndDeleted()
     {
         var b = site.Admin("/Admin/SysPersonal.aspx");
-        b.Post(new() { ["ddl_deptList"] = "1", ["txt_PerName"] = "s6张三", ["txt_PerNo"] = "s6P1", ["rbl_Sex"] = "女", ["txt_Nation"] = "汉" }, button: "btn_Add");
-        Assert.Contains("<td>s6P1</td><td>s6张三</td><td>女</td>", b.Html);
+        b.Post(new() { ["ddl_deptList"] = "1", ["txt_PerName"] = "s6张三", ["txt_PerNo"] = "s6P1", ["rbl_Sex"] = "女", ["txt_Nation"] = "汉", ["txt_BirthDay"] = "1990-05-06" }, button: "btn_Add");
+        Assert.Contains("<td>s6P1</td><td>s6张三</td><td>女</td><td>1990-05-06</td>", b.Html);
 
         b.Post(target: Row(b, "s6P1", "lb_Edit"));
         Assert.Equal("s6张三", b.Value("txt_PerName"));
-        b.Post(new() { ["txt_PerName"] = "s6张三丰", ["txt_PerNo"] = "s6P2", ["txt_BirthDay"] = "1990-05-06" }, button: "ib_Edit");
-        Assert.Contains("<td>s6P2</td><td>s6张三丰</td><td>女</td><td>1990-05-06</td><td>总部</td><td>汉</td>", b.Html);
+        b.Post(new() { ["txt_PerName"] = "s6张三丰", ["txt_PerNo"] = "s6P2", ["txt_BirthDay"] = "1991-07-08" }, button: "ib_Edit");
+        Assert.Contains("<td>s6P2</td><td>s6张三丰</td><td>女</td><td>1991-07-08</td><td>总部</td><td>汉</td>", b.Html);
 
         b.Post(target: Row(b, "s6P2", "lb_Del"));
         Assert.DoesNotContain("<td>s6P2</td>", b.Html);

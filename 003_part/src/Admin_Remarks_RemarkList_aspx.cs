@@ -40,7 +40,7 @@ public partial class Admin_Remarks_RemarkList : AdminPage
         {
             strwhere += " and CategoryId=" + ddl_RemarkCategory.SelectedValue;
         }
-        if (ddl_personList.SelectedValue != "")
+        if (ddl_personList.SelectedValue != "" && ddl_personList.SelectedValue != "0")
         {
             strwhere += " and PersonId=" + ddl_personList.SelectedValue;
         }

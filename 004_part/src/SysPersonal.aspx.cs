@@ -50,7 +50,7 @@ public partial class Admin_SysPersonal : AdminPage
         entity.PerNativePlace = txt_Native.Text.Trim();
         entity.PerNo = txt_PerNo.Text.Trim();
         entity.PerSex = rbl_Sex.SelectedValue.Trim();
-
+        entity.PerBirthday = Convert.ToDateTime(txt_BirthDay.Value);
         entity.Remark = txt_Remark.Text.Trim();
         entity.Creator = AdminPage.CurrentUserId;
         entity.CreateTime = DateTime.Now;

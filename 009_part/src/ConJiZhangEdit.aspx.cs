@@ -101,23 +101,19 @@ public partial class Admin_JiZhang_ConJiZhangEdit : AdminPage
             this.rb_ZhiChu.Checked = true;
 
         }
-        // One stored flag drives both radio pairs. A value of 1 checks the first button of each.
+        // jz_xf_Type drives the payment pair (1 checks 现金), jz_xf_XFFS the consumption pair (0 checks 本地).
         if (Convert.ToInt32(jizhang.jz_xf_Type.ToString()) == 1)
         {
-            this.rb_xiaofeifs1.Checked = true;
-            this.rb_xiaofeifs2.Checked = false;
-            
             this.rb_zhifufs1.Checked = true;
             this.rb_zhifufs2.Checked = false;
         }
         else
         {
-            this.rb_xiaofeifs1.Checked = false;
-            this.rb_xiaofeifs2.Checked = true;
-           
             this.rb_zhifufs1.Checked = false;
             this.rb_zhifufs2.Checked = true;
         }            
+        this.rb_xiaofeifs1.Checked = Convert.ToInt32(jizhang.jz_xf_XFFS.ToString()) == 0;
+        this.rb_xiaofeifs2.Checked = !this.rb_xiaofeifs1.Checked;
 
         
  

@@ -127,9 +127,9 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 }
 
             }
-            // An empty SelectedValue means no person was chosen, and the filter is left out. Any
+            // An empty or "0" SelectedValue means no person was chosen, and the filter is left out. Any
             // other value must parse as an int, or Convert.ToInt32 throws.
-            if (ddl_personList.SelectedValue != "")
+            if (ddl_personList.SelectedValue != "" && ddl_personList.SelectedValue != "0")
             {
                 sql = sql + " and InputBy=" + Convert.ToInt32(ddl_personList.SelectedValue);
             }
@@ -158,7 +158,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 }
 
             }
-            if (ddl_personList.SelectedValue != "")
+            if (ddl_personList.SelectedValue != "" && ddl_personList.SelectedValue != "0")
             {
                 sql = sql + " and InputBy=" + Convert.ToInt32(ddl_personList.SelectedValue);
             }
@@ -190,7 +190,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 }
             }
 
-            if (ddl_personList.SelectedValue != "")
+            if (ddl_personList.SelectedValue != "" && ddl_personList.SelectedValue != "0")
             {
                 sql = sql + " and InputBy=" + Convert.ToInt32(ddl_personList.SelectedValue);
             }
@@ -220,7 +220,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 }
             }
 
-            if (ddl_personList.SelectedValue != "")
+            if (ddl_personList.SelectedValue != "" && ddl_personList.SelectedValue != "0")
             {
                 sql = sql + " and InputBy= " + Convert.ToInt32(ddl_personList.SelectedValue);
             }
@@ -326,8 +326,8 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
 
     protected void lb_person_Click(object sender, EventArgs e)
     {
-        // An empty value means no person has been picked from the department's list.
-        if (ddl_personList.SelectedValue != "")
+        // An empty or "0" value means no person has been picked from the department's list.
+        if (ddl_personList.SelectedValue != "" && ddl_personList.SelectedValue != "0")
         {
             //查询选中人的账目
             //收入与支出

@@ -7,7 +7,7 @@ CREATE TABLE ConGuestBook (g_Id INTEGER PRIMARY KEY, g_parentId INT, g_Nnames VA
   g_Content TEXT, g_Status VARCHAR(20), g_Email VARCHAR(100), g_Photo VARCHAR(50), g_QQ VARCHAR(50), g_MSN VARCHAR(100),
   g_URL VARCHAR(200), g_CreateTime DATETIME);
 CREATE TABLE ConJiZhang (jz_id INTEGER PRIMARY KEY, jz_Type INT, jz_Money DECIMAL, jz_Desc TEXT, jz_Date DATETIME,
-  jz_Year INT, jz_Month INT, jz_RemarkId INT, jz_xf_Type INT, jz_xf_Address VARCHAR(200), jz_xf_XFFS INT,
+  jz_Year INT, jz_Month INT, jz_RemarkId INT, jz_xf_Type DECIMAL, jz_xf_Address VARCHAR(200), jz_xf_XFFS DECIMAL,
   jz_temp1 VARCHAR(50), jz_temp2 VARCHAR(200), CategoryId INT, InputBy INT, personId INT);
 CREATE TABLE ConLinks (link_id INTEGER PRIMARY KEY, link_url VARCHAR(255), link_name VARCHAR(100), link_image VARCHAR(255),
   link_target VARCHAR(20), link_description TEXT, link_visible VARCHAR(20), link_status VARCHAR(20), link_Pwd VARCHAR(50),
