@@ -115,7 +115,6 @@ public class BookkeepingTests
         b.Post(target: "AspNetPager1", argument: "2");
         Assert.Equal("页1", Rows(b)[0]);
 
-        b.Get(List);
         b.Post(new() { ["txt_year"] = "2051", ["txt_month"] = "1" }, button: "btn_search");
         Assert.Equal(new[] { "列表支", "列表收" }, Rows(b));
         b.Post(new() { ["jz_type"] = "rb_QueryShouru" }, button: "btn_search");
@@ -141,7 +140,7 @@ public class BookkeepingTests
     {
         site.AddAccount("jz_clerk", 3);
         string clerk = site.Sql("select SysAccountId from SysAccount where AccountName='jz_clerk'");
-        Entry(0, -3, "职员的", 2051, 5, inputBy: int.Parse(clerk));
+        Entry(0, -3, "职员的", 2051, 5, category: 9999, inputBy: int.Parse(clerk));
         Entry(0, -4, "管理员的", 2051, 5);
         var b = new Browser(site.BaseUrl);
         b.Login("jz_clerk");
@@ -209,6 +208,7 @@ public class BookkeepingTests
         Entry(1, 50, "统1", 2053, 1, category: 4);
         Entry(0, -20.5m, "统2", 2053, 1);
         Entry(0, -9, "统3", 2053, 4);
+        Entry(0, -1, "统4", 2055, 1);
         const string page = "/Admin/JiZhang/ConJiZhangStatistics.aspx";
         var b = site.Admin(page);
         b.Post(target: "lb_January");
@@ -218,12 +218,15 @@ public class BookkeepingTests
         Assert.Contains("btn_cal", b.Html);
         b.Post(button: "btn_cal");
         Assert.Equal("year|50|-29.5|20.5|0", site.Sql("select stat_type,stat_inMonty,stat_outMonty,stat_money,stat_month from ConStatistics where stat_year=2053"));
-
-        b.Get(page);
-        b.Post(new() { ["ddl_year"] = "2053" }, target: "ddl_year");
+        Assert.Empty(b.Alerts);
         Assert.Equal(("20.5", "50", "-29.5"), (b.Label("lbl_hj"), b.Label("lbl_sr"), b.Label("lbl_zc")));
         Assert.All(new[] { "统1", "统2", "统3" }, d => Assert.Contains("<td>" + d + "</td>", b.Html));
         Assert.DoesNotContain("btn_cal", b.Html);
+
+        b.Post(new() { ["ddl_year"] = "2055" }, target: "ddl_year");
+        Assert.Contains("btn_cal", b.Html);
+        Assert.DoesNotContain("<td>统1</td>", b.Html);
+        b.Post(new() { ["ddl_year"] = "2053" }, target: "ddl_year");
 
         b.Post(target: "lb_January");
         Assert.Contains("btn_cal", b.Html);

@@ -17,11 +17,12 @@ public class Browser
     public string Html { get; private set; }
     public HttpStatusCode Status { get; private set; }
     public HttpResponseMessage Response { get; private set; }
+    public CookieContainer Cookies { get; } = new CookieContainer();
 
     public Browser(string baseUrl)
     {
         this.baseUrl = baseUrl;
-        client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
+        client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies });
     }
 
     /// <summary>The texts of the alert('...') scripts of the page.</summary>

@@ -46,17 +46,17 @@ public class GuestBookTests
     }
 
     [Fact]
-    public void PagesThroughTheLatestMessages()
+    public void PagesThroughAllMessages()
     {
-        site.Sql("with recursive n(i) as (select 1 union all select i+1 from n where i<6) insert into ConGuestBook" +
-            "(g_parentId,g_Title,g_Status,g_CreateTime) select 0,'guest-page-'||i,'public','2099-01-0'||i from n;");
+        site.Sql("with recursive n(i) as (select 1 union all select i+1 from n where i<11) insert into ConGuestBook" +
+            "(g_parentId,g_Title,g_Status,g_CreateTime) select 0,'guest-page-'||i,'public',printf('2099-01-%02d',i) from n;");
         try
         {
             var b = new Browser(site.BaseUrl);
             b.Get(Book);
-            Assert.Contains("<h4>guest-page-2</h4>", b.Html);
-            Assert.DoesNotContain("<h4>guest-page-1</h4>", b.Html);
-            b.Post(target: "AspNetPager1", argument: "2");
+            Assert.Contains("<h4>guest-page-7</h4>", b.Html);
+            Assert.DoesNotContain("<h4>guest-page-6</h4>", b.Html);
+            b.Post(target: "AspNetPager1", argument: "3");
             Assert.Contains("<h4>guest-page-1</h4>", b.Html);
             Assert.DoesNotContain("<h4>guest-page-2</h4>", b.Html);
         }

@@ -89,6 +89,20 @@ public class LoginTests
     }
 
     [Fact]
+    public void LoginCookieIsHttpOnlyAndAMadeUpOneOpensNothing()
+    {
+        var b = new Browser(site.BaseUrl);
+        b.Login();
+        Assert.True(b.Cookies.GetCookies(new Uri(site.BaseUrl))["mini_siteprefixaccount"].HttpOnly);
+
+        var forged = new Browser(site.BaseUrl);
+        forged.Cookies.Add(new Uri(site.BaseUrl), new System.Net.Cookie("mini_siteprefixaccount", "accountId=1"));
+        forged.Get("/Admin/Default.aspx");
+        Assert.EndsWith("/Admin/SysLogin.aspx", forged.Url);
+        Assert.DoesNotContain("lbl_userNmae", forged.Html);
+    }
+
+    [Fact]
     public void SysStatisticalSendsNonAdminBack()
     {
         site.AddAccount("user3", 3);

@@ -44,6 +44,10 @@ public class RemarkTests
         b.Post(new() { ["suc"] = "rdIsSuc1", ["txtTimeWc"] = "2024-05-02 09:00", ["pub"] = "rdIspublic1" }, button: "btnSave");
         Assert.EndsWith(List, b.Url);
         Assert.Equal("public|1|2024-05-02 09:00:00", site.Sql($"select RemarkStatue,RemarkComplete,RemarkCompleteTime from ConRemark where RemarkId={id}"));
+
+        b.Get(Edit + "?action=Modify&guid=" + id);
+        b.Post(new() { ["suc"] = "rdIsSuc0" }, button: "btnSave");
+        Assert.Equal("0|", site.Sql($"select RemarkComplete,RemarkCompleteTime from ConRemark where RemarkId={id}"));
     }
 
     [Fact]
@@ -105,6 +109,7 @@ public class RemarkTests
         Assert.Equal("remark-secret", b.Label("lbl_title"));
         Assert.Equal("没有完成", b.Label("lbl_RemarkComplete"));
         Assert.DoesNotContain("text of remark-secret", b.Html);
+        Assert.DoesNotContain("text of remark-secret", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(b.Value("__VIEWSTATE"))));
         var lists = Regex.Matches(b.Html, "<ul>(.*?)</ul>", RegexOptions.Singleline);
         Assert.Equal(new[] { 5, 5 }, lists.Select(m => Regex.Matches(m.Value, "<li>").Count));
         Assert.DoesNotContain("remark-many-done", lists[0].Value);

@@ -94,7 +94,7 @@ public class SystemTests
         b.Post(target: Row(b, "s6Color", "lb_Edit"));
         Assert.EndsWith($"/Admin/SysDictEdit.aspx?action=Modify&guid={id}", b.Url);
         Assert.Equal("蓝", b.Value("DictItem_2"));
-        b.Post(new() { ["DictName"] = "s6颜色表", ["DictItemValue_1"] = "RED", ["DictItem_2"] = "", ["DictItem_3"] = "白", ["DictItemValue_3"] = "white" }, button: "Button1");
+        b.Post(new() { ["DictName"] = "s6颜色表", ["DictItemValue_1"] = "RED", ["DictDtlOrder_1"] = "x", ["DictItem_2"] = "", ["DictItem_3"] = "白", ["DictItemValue_3"] = "white" }, button: "Button1");
         Assert.EndsWith($"/Admin/SysDictDetail.aspx?guid={id}&action=View", b.Url);
         Assert.Equal("s6颜色表", b.Value("DictName"));
         Assert.Contains("readonly", b.Html);
@@ -111,6 +111,7 @@ public class SystemTests
     [InlineData("s6新名", "WebSetting", "Add", "您输入的字典名称或标示已经存在，请重新输入一个！")]
     [InlineData("网站设置", "s6Other", "Modify", "您输入的字典名称已经存在，请重新输入一个！")]
     [InlineData("s6Other名", "WebSetting", "Modify", "您输入的字典标示已经存在，请重新输入一个！")]
+    [InlineData("s6Other改", "WebSetting", "Modify", "您输入的字典标示已经存在，请重新输入一个！")]
     public void UsedDictionaryNameOrTypeIsRefused(string name, string type, string action, string message)
     {
         site.Sql("insert into SysDict(DictType,DictName,DictOrder,IsValid) select 's6Other','s6Other名',1,1 where not exists (select 1 from SysDict where DictType='s6Other')");
@@ -130,12 +131,12 @@ public class SystemTests
 
         b.Post(target: Row(b, "s6D1", "lb_Edit"));
         Assert.Equal("s6研发", b.Value("txt_DeptName"));
-        b.Post(new() { ["txt_DeptName"] = "s6研发中心", ["txt_DeptCode"] = "s6D2" }, button: "ib_Edit");
-        Assert.Contains("<td>s6研发中心</td><td>s6D2</td><td>总部</td>", b.Html);
-        Assert.Equal("1|1", site.Sql("select SuperDeptId,IsValid from SysPersonnelDept where DeptCode='s6D2'"));
+        b.Post(new() { ["txt_DeptName"] = "s6研发中心" }, button: "ib_Edit");
+        Assert.Contains("<td>s6研发中心</td><td>s6D1</td><td>总部</td>", b.Html);
+        Assert.Equal("1|1", site.Sql("select SuperDeptId,IsValid from SysPersonnelDept where DeptCode='s6D1'"));
 
-        b.Post(target: Row(b, "s6D2", "lb_Del"));
-        Assert.DoesNotContain("<td>s6D2</td>", b.Html);
+        b.Post(target: Row(b, "s6D1", "lb_Del"));
+        Assert.DoesNotContain("<td>s6D1</td>", b.Html);
         Assert.Equal("0", site.Sql("select count(*) from SysPersonnelDept where DeptCode like 's6D%'"));
     }
 
@@ -148,7 +149,10 @@ public class SystemTests
 
         b.Post(target: Row(b, "s6P1", "lb_Edit"));
         Assert.Equal("s6张三", b.Value("txt_PerName"));
-        b.Post(new() { ["txt_PerName"] = "s6张三丰", ["txt_PerNo"] = "s6P2", ["txt_BirthDay"] = "1991-07-08" }, button: "ib_Edit");
+        b.Post(new() { ["txt_PerName"] = "s6张三丰", ["txt_BirthDay"] = "" }, button: "ib_Edit");
+        Assert.Equal("s6张三丰|", site.Sql("select PerName,PerBirthday from SysPersonnel where PerNo='s6P1'"));
+        b.Post(target: Row(b, "s6P1", "lb_Edit"));
+        b.Post(new() { ["txt_PerNo"] = "s6P2", ["txt_BirthDay"] = "1991-07-08" }, button: "ib_Edit");
         Assert.Contains("<td>s6P2</td><td>s6张三丰</td><td>女</td><td>1991-07-08</td><td>总部</td><td>汉</td>", b.Html);
 
         b.Post(target: Row(b, "s6P2", "lb_Del"));
@@ -158,11 +162,13 @@ public class SystemTests
 
     [Theory]
     [InlineData("/Admin/SysPersonDept.aspx", "txt_DeptCode", "D001", "ib_reg", null)]
-    [InlineData("/Admin/SysPersonDept.aspx", "txt_DeptCode", "D001", "ib_Edit", "D001")]
+    [InlineData("/Admin/SysPersonDept.aspx", "txt_DeptCode", "D001", "ib_Edit", "D009")]
     [InlineData("/Admin/SysPersonal.aspx", "txt_PerNo", "P001", "btn_Add", null)]
-    [InlineData("/Admin/SysPersonal.aspx", "txt_PerNo", "P001", "ib_Edit", "P001")]
+    [InlineData("/Admin/SysPersonal.aspx", "txt_PerNo", "P001", "ib_Edit", "P009")]
     public void UsedCodeIsRefused(string path, string field, string code, string button, string editRow)
     {
+        site.Sql("insert into SysPersonnelDept(DeptCode,DeptName,SuperDeptId,IsValid) select 'D009','s6其他',0,1 where not exists (select 1 from SysPersonnelDept where DeptCode='D009');" +
+            "insert into SysPersonnel(DeptId,PerNo,PerName,PerSex) select 1,'P009','s6其人','男' where not exists (select 1 from SysPersonnel where PerNo='P009');");
         var b = site.Admin(path);
         if (editRow != null)
         {
@@ -178,6 +184,8 @@ public class SystemTests
     {
         var b = site.Admin("/Admin/SysRegion.aspx");
         Assert.Contains("<td>admin</td><td>管理员</td><td>总部</td>", b.Html);
+        b.Post(new() { ["txt_LoginName"] = "s6acc" }, button: "ib_reg");
+        Assert.Equal(new[] { "请先选择人员！" }, b.Alerts);
         b.Post(new() { ["ddl_deptList"] = "1" }, target: "ddl_deptList");
         Assert.Contains(("1", "管理员"), b.Options("ddl_personList"));
         b.Post(new()
@@ -193,6 +201,11 @@ public class SystemTests
         b.Post(new() { ["ddl_personList"] = "1", ["txt_LoginName"] = "s6acc", ["txt_LoginPwd"] = "x", ["txt_EcodePwd"] = "12345678" }, button: "ib_reg");
         Assert.Equal(new[] { "你输入的用户名已经存在，请重新输入！" }, b.Alerts);
         Assert.Equal("1", site.Sql("select count(*) from SysAccount where AccountName='s6acc'"));
+        b.Post(new() { ["ddl_personList"] = "1", ["txt_LoginName"] = "s6short", ["txt_LoginPwd"] = "pass1234", ["txt_EcodePwd"] = "abc" }, button: "ib_reg");
+        Assert.Equal("0", site.Sql("select count(*) from SysAccount where AccountName='s6short' and AccountEnPwd='pass1234'"));
+        user = new Browser(site.BaseUrl);
+        user.Login("s6short", "pass1234", "abc");
+        Assert.Equal(new[] { "登陆失败，加密密码错误！" }, user.Alerts);
 
         b.Post(target: Row(b, "s6acc", "lb_Edit"));
         Assert.Equal("1", b.Value("ddl_personList"));
@@ -209,9 +222,15 @@ public class SystemTests
         user.Login("s6acc", "new12345", "87654321");
         Assert.EndsWith("/Admin/Default.aspx", user.Url);
 
-        b.Post(target: Row(b, "s6acc", "lb_Del"));
-        Assert.DoesNotContain("<td>s6acc</td>", b.Html);
-        Assert.Equal("0", site.Sql("select count(*) from SysAccount where AccountName='s6acc'"));
+        b.Post(target: Row(b, "s6acc", "lb_Edit"));
+        b.Post(new() { ["txt_LoginName"] = "admin" }, button: "ib_Edit");
+        Assert.Equal(new[] { "你输入的用户名已经存在，请重新输入！" }, b.Alerts);
+        b.Post(new() { ["txt_LoginName"] = "s6acc2" }, button: "ib_Edit");
+        Assert.Contains("<td>s6acc2</td>", b.Html);
+
+        b.Post(target: Row(b, "s6acc2", "lb_Del"));
+        Assert.DoesNotContain("<td>s6acc2</td>", b.Html);
+        Assert.Equal("0", site.Sql("select count(*) from SysAccount where AccountName like 's6acc%'"));
     }
 
     [Fact]
@@ -315,5 +334,19 @@ public class SystemTests
         b.Login("s6user");
         b.Get(path);
         Assert.Contains("alert('非管理员用户不允许登陆此页面');window.location.href='Default.aspx';", b.Html);
+    }
+
+    [Theory]
+    [InlineData("/Admin/SysRegion.aspx", "txt_LoginName", "ib_reg", "select count(*) from SysAccount where AccountName='s6hack'")]
+    [InlineData("/Admin/SysRole.aspx", "txt_RoleName", "btn_saveRole", "select count(*) from SysRole where RoleName='s6hack'")]
+    public void NonAdminPostBackChangesNothing(string path, string field, string button, string count)
+    {
+        site.AddAccount("s6user", 3);
+        var b = new Browser(site.BaseUrl);
+        b.Login("s6user");
+        b.Get(path);
+        b.Post(new() { [field] = "s6hack" }, button: button);
+        Assert.EndsWith("/Admin/Default.aspx", b.Url);
+        Assert.Equal("0", site.Sql(count));
     }
 }

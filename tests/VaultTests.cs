@@ -123,4 +123,28 @@ public class VaultTests
         Assert.Equal(new[] { "删除成功！" }, b.Alerts);
         Assert.Equal("0", site.Sql($"select count(*) from ConPassword where pw_Id={second}"));
     }
+
+    [Fact]
+    public void NonAdminListShowsOnlyOwnPasswordsWhenPagingShowingAllAndDeleting()
+    {
+        site.AddAccount("vault-user", 3);
+        site.Sql("insert into ConPassword(pw_Title,pw_Detail,pw_ContentPwd,CategoryId,inputBy) values ('vault-admins','x','x',6,1);" +
+            "with recursive n(i) as (select 1 union all select i+1 from n where i<11) insert into ConPassword(pw_Title,pw_Detail,pw_ContentPwd,CategoryId,inputBy) " +
+            "select 'vault-own','x','x',6,SysAccountId from n, SysAccount where AccountName='vault-user';");
+        var b = new Browser(site.BaseUrl);
+        b.Login("vault-user");
+        b.Get(List);
+        void OnlyOwn() => Assert.Equal(Regex.Matches(b.Html, "\\$LBDel").Count, Regex.Matches(b.Html, ">vault-own<").Count);
+
+        b.Post(target: "AspNetPager1", argument: "2");
+        Assert.Single(Regex.Matches(b.Html, "\\$LBDel"));
+        OnlyOwn();
+        b.Post(new() { ["txt_title"] = "vault-own" }, button: "btn_search");
+        b.Post(button: "btn_all");
+        OnlyOwn();
+        b.Post(new() { ["txt_title"] = "vault-own" }, button: "btn_search");
+        b.Post(target: PageText.After(b, ">vault-own<", "LBDel"));
+        Assert.Equal(new[] { "删除成功！" }, b.Alerts);
+        OnlyOwn();
+    }
 }

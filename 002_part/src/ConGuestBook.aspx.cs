@@ -16,7 +16,7 @@ public partial class Admin_ConGuestBook : System.Web.UI.Page
     Maticsoft.DAL.ConGuestBook dalGuest = new Maticsoft.DAL.ConGuestBook();
     protected void Page_Load(object sender, EventArgs e)
     {
-        AspNetPager1.RecordCount = dalGuest.GetList(10, " g_parentId=0 ", " g_CreateTime desc ").Tables[0].Rows.Count;
+        AspNetPager1.RecordCount = dalGuest.GetList(0, " g_parentId=0 ", " g_CreateTime desc ").Tables[0].Rows.Count;
         BindRepeater();
     }
     public void BindRepeater()
@@ -25,7 +25,7 @@ public partial class Admin_ConGuestBook : System.Web.UI.Page
         pds.AllowPaging = true;
         pds.PageSize = AspNetPager1.PageSize;
         pds.CurrentPageIndex = AspNetPager1.CurrentPageIndex - 1;
-        pds.DataSource = dalGuest.GetList(10, " g_parentId=0 ", " g_CreateTime desc ").Tables[0].DefaultView;
+        pds.DataSource = dalGuest.GetList(0, " g_parentId=0 ", " g_CreateTime desc ").Tables[0].DefaultView;
         Repeater1.DataSource = pds;
         Repeater1.DataBind();
         

@@ -30,6 +30,7 @@ public partial class Admin_Common_SysRole : AdminPage
         mRole.Creator = AdminPage.CurrentUserId;
         mRole.CreateTime = DateTime.Now;
         dRole.Add(mRole);
+        BindRepeater();
     }
     protected void btn_EditRole_Click(object sender, EventArgs e)
     {

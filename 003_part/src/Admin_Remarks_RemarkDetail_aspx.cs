@@ -24,6 +24,7 @@ public partial class Admin_Remarks_RemarkDetail : AdminPage
 
         remark = lcategory.GetModel(Convert.ToInt32(guid));
         lbl_title.Text = remark.RemarkTitle;
+        lbl_detail.EnableViewState = false;
         lbl_detail.Text = remark.RemarkDetail;
         if (remark.InputBy.ToString().Trim().Equals("00000000000000000000000000000000"))
         {

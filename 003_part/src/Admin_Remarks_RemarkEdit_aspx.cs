@@ -130,10 +130,15 @@ public partial class Admin_Remarks_RemarkEdit : AdminPage
             {
                 entity.RemarkTime = Convert.ToDateTime(txtTimeFs.Value.Trim());
             }
-            if (txtTimeWc.Value.Trim() != "")
+            if (rdIsSuc1.Checked && txtTimeWc.Value.Trim() != "")
             {
                 entity.RemarkCompleteTime = Convert.ToDateTime(txtTimeWc.Value.Trim());
                 entity.RemarkComplete = 1;
+            }
+            else if (rdIsSuc0.Checked)
+            {
+                entity.RemarkCompleteTime = null;
+                entity.RemarkComplete = 0;
             }
             if (rdIspublic0.Checked)
             {

@@ -193,7 +193,7 @@ public partial class Admin_SysDictEdit : AdminPage
                     msg = "您输入的字典名称已经存在，请重新输入一个！";
                 }
             }
-            else
+            if (isSave)
             {
                 if (!this.DictType.Text.Equals(ViewState["old_dictType"]))
                 {
@@ -252,11 +252,11 @@ public partial class Admin_SysDictEdit : AdminPage
                 dtlEntity.DictDtlValue1 = txtValue.Text;
                 dtlEntity.DictDtlValue2 = txtValue2.Text;
                 
-                // A blank order gets a generated value. Text that is not a number makes int.Parse
-                // throw.
-                if (!string.IsNullOrEmpty(txtDtlOrder.Text))
+                // A blank order, or text that is not a number, gets a generated value.
+                int dtlOrder;
+                if (int.TryParse(txtDtlOrder.Text, out dtlOrder))
                 {
-                    dtlEntity.DictDtlOrder = int.Parse(txtDtlOrder.Text);
+                    dtlEntity.DictDtlOrder = dtlOrder;
                 }
                 else
                 {

@@ -25,6 +25,10 @@ public partial class Admin_SysPersonDept : AdminPage
             StrHelper.Bind_ddl_dept(dal.GetList(""), ref ddl_deptList);
             Bind_Gridview();
         }
+        else if (!AdminPage.IsAdminLogin())
+        {
+            Response.Redirect("Default.aspx");
+        }
     }
 
     public void Bind_Gridview()
@@ -92,7 +96,7 @@ public partial class Admin_SysPersonDept : AdminPage
     {
 
         entity = dal.GetModel(Convert.ToInt32(hf_deptId.Value.Trim()));
-        if (dal.Exists(txt_DeptCode.Text.Trim()))
+        if (!txt_DeptCode.Text.Trim().Equals(entity.DeptCode) && dal.Exists(txt_DeptCode.Text.Trim()))
         {
             StrHelper.AlertMsg(this.Page, "你输入的唯一标识已经存在，请重新输入！");
             return;

@@ -29,6 +29,10 @@ public partial class Admin_SysPersonal : AdminPage
             Bind_Gridview();
             StrHelper.Bind_ddl_dept(deptDal.GetList(""), ref ddl_deptList);
         }
+        else if (!AdminPage.IsAdminLogin())
+        {
+            Response.Redirect("Default.aspx");
+        }
     }
 
     public void Bind_Gridview()
@@ -50,7 +54,7 @@ public partial class Admin_SysPersonal : AdminPage
         entity.PerNativePlace = txt_Native.Text.Trim();
         entity.PerNo = txt_PerNo.Text.Trim();
         entity.PerSex = rbl_Sex.SelectedValue.Trim();
-        entity.PerBirthday = Convert.ToDateTime(txt_BirthDay.Value);
+        entity.PerBirthday = txt_BirthDay.Value.Trim() == "" ? (DateTime?)null : Convert.ToDateTime(txt_BirthDay.Value);
         entity.Remark = txt_Remark.Text.Trim();
         entity.Creator = AdminPage.CurrentUserId;
         entity.CreateTime = DateTime.Now;
@@ -90,19 +94,19 @@ public partial class Admin_SysPersonal : AdminPage
     }
     protected void ib_Edit_Click(object sender, EventArgs e)
     {
-        if (dal.Exists(txt_PerNo.Text.Trim()))
+        entity = dal.GetModel(Convert.ToInt32(hf_PerId.Value));
+        if (!txt_PerNo.Text.Trim().Equals(entity.PerNo) && dal.Exists(txt_PerNo.Text.Trim()))
         {
             StrHelper.AlertMsg(this.Page, "你输入的唯一标识已经存在，请重新输入！");
             return;
         }
-        entity = dal.GetModel(Convert.ToInt32(hf_PerId.Value));
         entity.DeptId = Convert.ToInt32(ddl_deptList.SelectedValue);
         entity.PerName = txt_PerName.Text.Trim();
         entity.PerNation = txt_Nation.Text.Trim();
         entity.PerNativePlace = txt_Native.Text.Trim();
         entity.PerNo = txt_PerNo.Text.Trim();
         entity.PerSex = rbl_Sex.SelectedValue.Trim();
-        entity.PerBirthday = Convert.ToDateTime(txt_BirthDay.Value);
+        entity.PerBirthday = txt_BirthDay.Value.Trim() == "" ? (DateTime?)null : Convert.ToDateTime(txt_BirthDay.Value);
         entity.Remark = txt_Remark.Text.Trim();
         entity.Creator = AdminPage.CurrentUserId;
         entity.CreateTime = DateTime.Now;

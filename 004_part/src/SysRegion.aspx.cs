@@ -48,6 +48,10 @@ public class Admin_SysRegion : AdminPage
             Bind_ddl_dept();
             Bind_Gridview();
         }
+        else if (!IsAdminLogin())
+        {
+            Response.Redirect("Default.aspx");
+        }
     }
     public void Bind_Gridview()
     {
@@ -61,6 +65,11 @@ public class Admin_SysRegion : AdminPage
         if (dal.Exists(txt_LoginName.Text.Trim()))
         {
             StrHelper.AlertMsg(Page, "你输入的用户名已经存在，请重新输入！");
+            return;
+        }
+        if (ddl_personList.SelectedValue == "" || ddl_personList.SelectedValue == "-1")
+        {
+            StrHelper.AlertMsg(Page, "请先选择人员！");
             return;
         }
         entity.SysPerId = Convert.ToInt32(ddl_personList.SelectedValue);
@@ -133,12 +142,12 @@ public class Admin_SysRegion : AdminPage
     }
     protected void ib_Edit_Click(object sender, EventArgs e)
     {
-        if (!dal.Exists(txt_LoginName.Text.Trim()))
+        entity = dal.GetModel(Convert.ToInt32(hf_accountId.Value));
+        if (!txt_LoginName.Text.Trim().Equals(entity.AccountName) && dal.Exists(txt_LoginName.Text.Trim()))
         {
-            StrHelper.AlertMsg(Page, "你修改的用户不存在，请重新输入！");
+            StrHelper.AlertMsg(Page, "你输入的用户名已经存在，请重新输入！");
             return;
         }
-        entity = dal.GetModel(Convert.ToInt32(hf_accountId.Value));
         entity.SysPerId = Convert.ToInt32(ddl_personList.SelectedValue);
         entity.AccountName = txt_LoginName.Text.Trim();
         entity.AccountEmail = txtuser_email.Text.Trim();

@@ -31,6 +31,10 @@ public partial class Admin_SysRole : AdminPage
             BindRepeater();
             BindRepeater1();
         }
+        else if (!AdminPage.IsAdminLogin())
+        {
+            Response.Redirect("Default.aspx");
+        }
     }
 
 

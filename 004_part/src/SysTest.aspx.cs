@@ -29,6 +29,10 @@ public partial class Admin_SysTest : AdminPage
             TestDictInfo();
 
         }
+        else if (!AdminPage.IsAdminLogin())
+        {
+            Response.Redirect("Default.aspx");
+        }
     }
 
     /// <summary>

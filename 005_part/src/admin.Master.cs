@@ -11,8 +11,9 @@ public partial class admin_admin : System.Web.UI.MasterPage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!AdminPage.IsLogin)
+        if (!AdminPage.IsLogin || AdminPage.CurrentUser == null || !AdminPage.CurrentUser.AccountLoginPwd.Trim().Equals(AdminPage.CurrentLoginPwd))
         {
+            AdminPage.RemovePwdCookie();
             Response.Redirect("SysLogin.aspx");
         }
         lbl_userNmae.Text = AdminPage.CurrentUserName;

@@ -44,7 +44,7 @@ public class AdminPage : System.Web.UI.Page
             return;
         }
 
-        if (!CurrentUser.AccountLoginPwd.Trim().Equals(CurrentLoginPwd))
+        if (CurrentUser == null || !CurrentUser.AccountLoginPwd.Trim().Equals(CurrentLoginPwd))
         {
             HttpContext.Current.Response.Redirect("~/Admin/logStatus.aspx");
         }
@@ -149,6 +149,7 @@ public class AdminPage : System.Web.UI.Page
         Pwd.Values["accountName"] = accountName.ToString();
         Pwd.Values["password"] = password.ToString();
         Pwd.Values["enPwd"] = enPwd.ToString();
+        Pwd.HttpOnly = true;
         HttpContext.Current.Response.AppendCookie(Pwd);
 
         return true;

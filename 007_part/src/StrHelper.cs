@@ -21,7 +21,7 @@ public class StrHelper
         {
             str = "0";
         }
-        if (isNumber(str.Replace('.', '0')))
+        if (isNumber(str.Substring(str.StartsWith("-") ? 1 : 0).Replace('.', '0')))
         {
             return Convert.ToDecimal(str);
         }
@@ -89,7 +89,7 @@ public class StrHelper
     /// <param name="msg"></param>
     public static void AlertMsg(System.Web.UI.Page P,  string msg)
     {
-        System.Web.UI.ScriptManager.RegisterClientScriptBlock(P, P.GetType(), "script1", ";alert('" + msg + "');", true);
+        System.Web.UI.ScriptManager.RegisterClientScriptBlock(P, P.GetType(), "script1", ";alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');", true);
     }
     /// <summary>
     /// 和样式中Content连接时使用
@@ -100,7 +100,7 @@ public class StrHelper
     public static void AlertMsgMater(Page P, string con, string msg)
     {
         System.Web.UI.WebControls.ContentPlaceHolder con1 = (System.Web.UI.WebControls.ContentPlaceHolder)P.Master.FindControl(con);
-        ScriptManager.RegisterClientScriptBlock(con1, P.GetType(), "script2", ";alert('" + msg + "');", true);
+        ScriptManager.RegisterClientScriptBlock(con1, P.GetType(), "script2", ";alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');", true);
     }
     /// <summary>
     /// 弹出窗体并跳转
@@ -110,7 +110,7 @@ public class StrHelper
     /// <param name="url"></param>
     public static void AlertRedirect(Page P, string msg, string url)
     {
-        System.Web.UI.ScriptManager.RegisterClientScriptBlock(P, P.GetType(), "script3", ";alert('" + msg + "');window.location.href='" + url + "';", true);
+        System.Web.UI.ScriptManager.RegisterClientScriptBlock(P, P.GetType(), "script3", ";alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');window.location.href='" + HttpUtility.JavaScriptStringEncode(url) + "';", true);
     }
 
     /// <summary>
@@ -246,7 +246,7 @@ public class StrHelper
             JScript = @"showModelessDialog('" + URL + "'" + ",'" + PageName + "','dialogWidth:" + Win_Width + "px;" +
                                     "dialogHeight:" + Win_Hight + "px;dialogLeft:200px;dialogTop:200px;center:yes;help:no;resizeable:yes;status:no')";
 
-        ScriptManager.RegisterClientScriptBlock(page, page.GetType(), "script1", ";" + JScript + ";", true);
+        ScriptManager.RegisterClientScriptBlock(page, page.GetType(), "script4", ";" + JScript + ";", true);
     }
 
     /// <summary>

@@ -21,7 +21,7 @@ public class strDES
     /// </summary>
     /// <param name="encryptString">待加密的字符串</param>
     /// <param name="encryptKey">加密密钥,要求为8位</param>
-    /// <returns>加密成功返回加密后的字符串，失败返回源串</returns>
+    /// <returns>加密成功返回加密后的字符串，失败返回null</returns>
     public static string EncryptDES(string encryptString, string encryptKey)
     {
         try
@@ -39,7 +39,7 @@ public class strDES
         }
         catch
         {
-            return encryptString;
+            return null;
         }
     }
 

@@ -23,7 +23,8 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
         if (!IsPostBack)
         {
             BindDorpDownList();
-            searchOrders(" 1=1 and InputBy=" + AdminPage.CurrentUserId);
+            ViewState[vsKey] = " 1=1 and InputBy=" + AdminPage.CurrentUserId;
+            searchOrders((string)ViewState[vsKey]);
         }
 
     }
@@ -74,11 +75,11 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
         DataView ds;
         if (sWhere != null)
         {
-            ds = dal.GetList(sWhere.Replace("where", "")).Tables[0].DefaultView;
+            ds = dal.GetList(sWhere.Replace(" where 1=1 ", " 1=1 ")).Tables[0].DefaultView;
         }
         else
         {
-            ds = dal.GetList("").Tables[0].DefaultView;
+            ds = dal.GetList(IsAdminLogin() ? "" : " InputBy=" + AdminPage.CurrentUserId).Tables[0].DefaultView;
         }
         AspNetPager1.RecordCount = ds.Count;
         PagedDataSource ps = new PagedDataSource();
@@ -136,7 +137,7 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
         if (dal.Delete(Convert.ToInt32(e.CommandArgument)))
         {
             StrHelper.AlertMsg(this.Page, "删除成功！");
-            searchOrders(string.Empty);
+            searchOrders((string)ViewState[vsKey]);
         }
         else
         {

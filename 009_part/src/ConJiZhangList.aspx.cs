@@ -23,8 +23,8 @@ public partial class Admin_JiZhang_ConJiZhangList : AdminPage
     Maticsoft.DAL.SysPersonnel person = new Maticsoft.DAL.SysPersonnel();
     protected void Page_Load(object sender, EventArgs e)
     {
-        // The dropdowns and the record count are set only on the first request; later postbacks
-        // keep the dropdown items from view state.
+        // The dropdowns are set only on the first request; later postbacks keep the dropdown items
+        // from view state. The record count is set here and again on each search or delete.
         if (!IsPostBack)
         {
             StrHelper.GetDistinctCategory("ConJiZhang", ref ddl_category);
@@ -162,7 +162,8 @@ public partial class Admin_JiZhang_ConJiZhangList : AdminPage
         if (lJiZhang.Delete(Convert.ToInt32(e.CommandArgument)))
         {
             StrHelper.AlertMsg(this.Page, "删除成功");
-            // Rebinds so the deleted entry leaves the current page.
+            // Recounts and rebinds so the deleted entry leaves the current page.
+            AspNetPager1.RecordCount = lJiZhang.GetList(GetSql()).Tables[0].Rows.Count;
             GridviewBind();
         }
         else
@@ -190,6 +191,8 @@ public partial class Admin_JiZhang_ConJiZhangList : AdminPage
     }
     protected void btn_search_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = lJiZhang.GetList(GetSql()).Tables[0].Rows.Count;
         GridviewBind();
     }
     protected void BtnAdd_Click(object sender, EventArgs e)
@@ -219,6 +222,8 @@ public partial class Admin_JiZhang_ConJiZhangList : AdminPage
     }
     protected void bt_Query_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = lJiZhang.GetList(GetSql()).Tables[0].Rows.Count;
         GridviewBind();
     }
     protected void BtnStaticImg_Click(object sender, EventArgs e)

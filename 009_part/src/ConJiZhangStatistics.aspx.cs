@@ -173,7 +173,14 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
             {
                 this.div_btnTrue.Visible = true;//查询后执行计算操作
                 VisbleTrAndTd(0);
+                this.GridView1.Visible = false;
             }
+        }
+        else
+        {
+            this.div_btnTrue.Visible = false;
+            VisbleTrAndTd(0);
+            this.GridView1.Visible = false;
         }
     } 
     #endregion
@@ -250,12 +257,17 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
     }
 
     /// <summary>
-    /// The data layer computes and stores the totals under the current user id. Month_Click then
-    /// reloads from ConStatistics with stat_type 'month', even when month is 0.
+    /// The data layer computes and stores the totals under the current user id. They are then
+    /// reloaded from ConStatistics: the year's row for month 0, else Month_Click's month row.
     /// </summary>
     protected void CalDate(int month)
     {
         lstatistice.CalDate(Convert.ToInt32(ddl_year.SelectedValue),month, AdminPage.CurrentUserId.ToString());
+        if (month == 0)
+        {
+            ddl_year_SelectedIndexChanged(this, EventArgs.Empty);
+            return;
+        }
         Month_Click(month);
     }
 

@@ -11,9 +11,9 @@ using Maticsoft.DAL;
 
 public partial class Admin_Links_ConListDetail : System.Web.UI.Page
 {
-    public static string s_url = "";
-    public static string s_target = "";
-    public static string s_detail = "";
+    public string s_url = "";
+    public string s_target = "";
+    public string s_detail = "";
 
     Maticsoft.DAL.ConLinks dalLinks = new Maticsoft.DAL.ConLinks();
     private string guid = "";

@@ -61,7 +61,7 @@ namespace Maticsoft.DAL
         public string GetTitleByID(string id)
         {
             if (id != "")
-                return DbHelperSQL.GetSingle(" select c_name from ConCategory where  c_id=" + Convert.ToInt32(id)).ToString();
+                return Convert.ToString(DbHelperSQL.GetSingle(" select c_name from ConCategory where  c_id=" + Convert.ToInt32(id)));
             else
                 return "";
         }
@@ -99,6 +99,7 @@ namespace Maticsoft.DAL
 			strSql.Append("c_name,c_parentId,c_level)");
 			strSql.Append(" values (");
 			strSql.Append("@c_name,@c_parentId,@c_level)");
+			strSql.Append(";select @@IDENTITY");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@c_name", OleDbType.VarChar,50),
 					new OleDbParameter("@c_parentId", OleDbType.Integer,4),

@@ -221,6 +221,7 @@ namespace Maticsoft.DAL
             strSql.Append("DictType,DictName,DictDesc,DictOrder,IsValid,ExtValue1,ExtValue2,Creator,CreateTime)");
             strSql.Append(" values (");
             strSql.Append("@DictType,@DictName,@DictDesc,@DictOrder,@IsValid,@ExtValue1,@ExtValue2,@Creator,@CreateTime)");
+            strSql.Append(";select @@IDENTITY");
             OleDbParameter[] parameters = {
 					new OleDbParameter("@DictType", OleDbType.VarChar,50),
 					new OleDbParameter("@DictName", OleDbType.VarChar,50),

@@ -58,6 +58,7 @@ namespace Maticsoft.DAL
 			strSql.Append("DeptId,PerNo,PerName,PerSex,PerBirthday,PerNation,PerNativePlace,Remark,Creator,CreateTime,ExtValue1,ExtValue2)");
 			strSql.Append(" values (");
             strSql.Append("@DeptId,@PerNo,@PerName,@PerSex,@PerBirthday,@PerNation,@PerNativePlace,@Remark,@Creator,@CreateTime,@ExtValue1,@ExtValue2)");
+            strSql.Append(";select @@IDENTITY");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@DeptId", OleDbType.Integer,4),
 					new OleDbParameter("@PerNo", OleDbType.VarChar,20),

@@ -9,7 +9,7 @@ namespace Maticsoft.DBUtility
 {
     /// <summary>
     /// 数据访问基础类：执行DAL写出的SQL。数据库为web.config中ConnectionString指定的SQLite文件
-    /// （代替Access），SQLite与Access的两处不同在此处理：select top N，以及整数标量为Int64。
+    /// （代替Access），SQLite与Access的不同在此处理：select top N，@@IDENTITY，以及整数标量为Int64。
     /// </summary>
     public abstract class DbHelperSQL
     {
@@ -31,10 +31,12 @@ namespace Maticsoft.DBUtility
         }
 
         /// <summary>
-        /// Access的 select top N ... 改为SQLite的 select ... limit N；子查询 (select top 1 只去掉 top 1
+        /// Access的 select top N ... 改为SQLite的 select ... limit N；子查询 (select top 1 只去掉 top 1；
+        /// 新增后的 select @@IDENTITY 改为 last_insert_rowid()
         /// </summary>
         private static string ToSqlite(string SQLString)
         {
+            SQLString = SQLString.Replace("select @@IDENTITY", "select last_insert_rowid()");
             SQLString = Regex.Replace(SQLString, @"\(\s*select\s+top\s+1\s", "(select ", RegexOptions.IgnoreCase);
             Match top = Regex.Match(SQLString, @"^\s*select\s+top\s+(\d+)\s", RegexOptions.IgnoreCase);
             if (top.Success)
