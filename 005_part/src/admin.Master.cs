@@ -11,7 +11,7 @@ public partial class admin_admin : System.Web.UI.MasterPage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!AdminPage.IsLogin || AdminPage.CurrentUser == null || !AdminPage.CurrentUser.AccountLoginPwd.Trim().Equals(AdminPage.CurrentLoginPwd))
+        if (!AdminPage.IsValidLogin)
         {
             AdminPage.RemovePwdCookie();
             Response.Redirect("SysLogin.aspx");

@@ -44,7 +44,7 @@ public class AdminPage : System.Web.UI.Page
             return;
         }
 
-        if (CurrentUser == null || !CurrentUser.AccountLoginPwd.Trim().Equals(CurrentLoginPwd))
+        if (!IsValidLogin)
         {
             HttpContext.Current.Response.Redirect("~/Admin/logStatus.aspx");
         }
@@ -74,6 +74,18 @@ public class AdminPage : System.Web.UI.Page
             return (Pwd != null)
                 && (StringHelper.StrToInt(Pwd["accountId"], 0) > 0);
         }// end of get
+    }
+
+    /// <summary>
+    /// Cookie中的登录密码与帐号相符（帐号不存在时为false）
+    /// </summary>
+    public static bool IsValidLogin
+    {
+        get
+        {
+            Maticsoft.Model.SysAccount user = CurrentUser;
+            return user != null && user.AccountLoginPwd.Trim().Equals(CurrentLoginPwd);
+        }
     }
 
     /// <summary>

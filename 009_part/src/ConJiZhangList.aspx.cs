@@ -222,9 +222,7 @@ public partial class Admin_JiZhang_ConJiZhangList : AdminPage
     }
     protected void bt_Query_Click(object sender, EventArgs e)
     {
-        AspNetPager1.CurrentPageIndex = 1;
-        AspNetPager1.RecordCount = lJiZhang.GetList(GetSql()).Tables[0].Rows.Count;
-        GridviewBind();
+        btn_search_Click(sender, e);
     }
     protected void BtnStaticImg_Click(object sender, EventArgs e)
     {
