@@ -126,7 +126,7 @@ public class StrHelper
     /// <param name="CenterFlag">是否居中显示窗口，此时x,y无效,yes or no</param>
     /// <param name="Status">是否显示状态栏,yes or no</param>
     /// <param name="ParentFlag">新对象</param>
-    public static void OpenNewWinodw(System.Web.UI.Page page, string URL, string PageName, string Win_Width, string Win_Hight, string Left, string Top, string CenterFlag, string Status, bool ParentFlag)
+    public static void OpenNewWindow(System.Web.UI.Page page, string URL, string PageName, string Win_Width, string Win_Hight, string Left, string Top, string CenterFlag, string Status, bool ParentFlag)
     {
         string JScript;
         if (ParentFlag)
@@ -148,7 +148,7 @@ public class StrHelper
     /// <param name="Top">窗口左下边距y，最大值为屏幕高度</param>
     /// <param name="CenterFlag">是否居中显示窗口，此时x,y无效,yes or no</param>
     /// <param name="ParentFlag">新对象</param>
-    public static void OpenNewWinodw(System.Web.UI.Page page, string URL, string PageName, string Win_Width, string Win_Hight, string Left, string Top, string CenterFlag, bool ParentFlag)
+    public static void OpenNewWindow(System.Web.UI.Page page, string URL, string PageName, string Win_Width, string Win_Hight, string Left, string Top, string CenterFlag, bool ParentFlag)
     {
         string JScript;
         if (ParentFlag)
@@ -169,7 +169,7 @@ public class StrHelper
     /// <param name="Left">窗口左边距x，最大值为屏幕宽度</param>
     /// <param name="Top">窗口左下边距y，最大值为屏幕高度</param>
     /// <param name="ParentFlag">新对象</param>
-    public static void OpenNewWinodw(System.Web.UI.Page page, string URL, string PageName, string Win_Width, string Win_Hight, string Left, string Top, bool ParentFlag)
+    public static void OpenNewWindow(System.Web.UI.Page page, string URL, string PageName, string Win_Width, string Win_Hight, string Left, string Top, bool ParentFlag)
     {
         String JScript;
         if (ParentFlag)
@@ -194,7 +194,7 @@ public class StrHelper
     /// <param name="Win_Width">窗口宽度px</param>
     /// <param name="Win_Hight">窗口高度px</param>
     /// <param name="ParentFlag">新对象</param>
-    public static void OpenNewWinodw(System.Web.UI.Page page, string URL, string PageName, string Win_Width, string Win_Hight, bool ParentFlag)
+    public static void OpenNewWindow(System.Web.UI.Page page, string URL, string PageName, string Win_Width, string Win_Hight, bool ParentFlag)
     {
         string JScript;
         if (ParentFlag)
@@ -214,7 +214,7 @@ public class StrHelper
     /// <param name="Win_Width">窗口宽度</param>
     /// <param name="Win_Hight">窗口高度</param>
     /// <param name="ParentFlag">新对象</param>
-    public static void OpenNewWinodw(System.Web.UI.Page page, string URL, string Win_Width, string Win_Hight, bool ParentFlag)
+    public static void OpenNewWindow(System.Web.UI.Page page, string URL, string Win_Width, string Win_Hight, bool ParentFlag)
     {
         string JScript;
         if (ParentFlag)
@@ -236,7 +236,7 @@ public class StrHelper
     /// <param name="Win_Width">窗口宽度</param>
     /// <param name="Win_Hight">窗口高度</param>
     /// <param name="ParentFlag">新对象</param>
-    public static void OpenNewWinodw(System.Web.UI.Page page, int type, string URL, string PageName, string Win_Width, string Win_Hight, bool ParentFlag)
+    public static void OpenNewWindow(System.Web.UI.Page page, int type, string URL, string PageName, string Win_Width, string Win_Hight, bool ParentFlag)
     {
         string JScript;
         if (ParentFlag)

@@ -51,33 +51,33 @@ public class Admin_ConCategory : AdminPage
     }
 
     #region 树目录列表
-    public int IsSelectedTreeNodes()
+    public int GetSelectedTreeNodeId()
     {
-        int selectCount = 0;
+        int selectedId = 0;
 
         foreach (TreeNode tnState in TreeView1.CheckedNodes)
         {
-            selectCount = Convert.ToInt32(tnState.Value);
+            selectedId = Convert.ToInt32(tnState.Value);
         }
 
-        return selectCount;
+        return selectedId;
     }
     protected void bt_save_Click(object sender, EventArgs e)
     {
         if (txt_cname.Text.Trim() != "")
         {
-            int treeNodeCount = IsSelectedTreeNodes();
-            if (treeNodeCount == 0)
+            int parentId = GetSelectedTreeNodeId();
+            if (parentId == 0)
             {
                 category.c_level = 0;
             }
             else
             {
-                category.c_level = dal.GetMaxLevel(treeNodeCount);
+                category.c_level = dal.GetMaxLevel(parentId);
             }
 
             category.c_name = txt_cname.Text.Trim();
-            category.c_parentId = treeNodeCount;
+            category.c_parentId = parentId;
             dal.Add(category);
 
             InitZeroTree(TreeView1.Nodes);
@@ -94,13 +94,13 @@ public class Admin_ConCategory : AdminPage
     {
         if (txt_cname.Text.Trim() != "")
         {
-            int tempValue=IsSelectedTreeNodes();
-            if (tempValue == 0)
+            int categoryId=GetSelectedTreeNodeId();
+            if (categoryId == 0)
             {
                 StrHelper.AlertMsg(Page, "请选择要编辑的分类！");
                 return;
             }
-            category = dal.GetModel(tempValue);
+            category = dal.GetModel(categoryId);
 
             category.c_name = txt_cname.Text.Trim();
             dal.Update(category);
@@ -117,11 +117,11 @@ public class Admin_ConCategory : AdminPage
     }
     protected void BtnDel_Click(object sender, EventArgs e)
     {
-        if (IsSelectedTreeNodes() != 0)
+        if (GetSelectedTreeNodeId() != 0)
         {
-            if (!dal.IsSueDel(IsSelectedTreeNodes()))
+            if (!dal.HasChildren(GetSelectedTreeNodeId()))
             {
-                dal.Delete(IsSelectedTreeNodes());
+                dal.Delete(GetSelectedTreeNodeId());
 
                 InitZeroTree(TreeView1.Nodes);
                 txt_cname.Text = "";

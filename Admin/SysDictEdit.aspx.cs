@@ -281,12 +281,12 @@ public partial class Admin_SysDictEdit : AdminPage
         row.Height = 20;
 
         TableCell serialCell = new TableCell();
-        Label serialLable = new Label();
+        Label serialLabel = new Label();
         // Rows.Count is read before this row is added, so it equals the new row's index. The first
         // data row gets 1 because the header is row 0. For example, the third data row gets serial
         // 3 and ID DictItem_3.
-        serialLable.Text = DictTable.Rows.Count.ToString();
-        serialCell.Controls.Add(serialLable);
+        serialLabel.Text = DictTable.Rows.Count.ToString();
+        serialCell.Controls.Add(serialLabel);
         row.Cells.Add(serialCell);
 
         TableCell dtlItemCell = new TableCell();

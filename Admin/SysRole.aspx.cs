@@ -29,7 +29,7 @@ public partial class Admin_SysRole : AdminPage
             StrHelper.Bind_ddl_dept(dAccount.GetList("1=1"), ref ddl_AccountList);
 
             BindRepeater();
-            BindRepeater1();
+            BindRepeater2();
         }
         else if (!AdminPage.IsAdminLogin())
         {
@@ -43,7 +43,7 @@ public partial class Admin_SysRole : AdminPage
         Repeater1.DataSource = dRole.GetList("").Tables[0];
         Repeater1.DataBind();
     }
-    public void BindRepeater1()
+    public void BindRepeater2()
     {
         Repeater2.DataSource = dRoleOper.GetList("").Tables[0];
         Repeater2.DataBind();
@@ -144,7 +144,7 @@ public partial class Admin_SysRole : AdminPage
             {
                 if (dRoleOper.Delete(int.Parse(e.CommandArgument.ToString())) == true)
                 {
-                    BindRepeater1();
+                    BindRepeater2();
                     StrHelper.AlertMsg(this.Page, "删除成功！");
                 }
                 else
@@ -177,7 +177,7 @@ public partial class Admin_SysRole : AdminPage
             mRoleOper.AccountId = accountId;
             mRoleOper.RoleId = roleId;
             dRoleOper.Add(mRoleOper);
-            BindRepeater1();
+            BindRepeater2();
         }
         else
         {
@@ -199,7 +199,7 @@ public partial class Admin_SysRole : AdminPage
                 mRoleOper.AccountId = accountId;
                 mRoleOper.RoleId = roleId;
                 dRoleOper.Update(mRoleOper);
-                BindRepeater1();
+                BindRepeater2();
             }
             else
             {

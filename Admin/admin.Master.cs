@@ -25,6 +25,6 @@ public partial class admin_admin : System.Web.UI.MasterPage
 
     protected void lb_mailLogin_Click(object sender, EventArgs e)
     {
-        StrHelper.OpenNewWinodw(Page, 1, Page.ResolveUrl("~/Admin/Common/QQEmailLogin.aspx"), "邮箱登陆", "620", "200", true);
+        StrHelper.OpenNewWindow(Page, 1, Page.ResolveUrl("~/Admin/Common/QQEmailLogin.aspx"), "邮箱登陆", "620", "200", true);
     }
 }

@@ -265,18 +265,18 @@ public partial class Admin_JiZhang_ConJiZhangEdit : AdminPage
     /// <summary>
     /// Returns the value of the last checked node, or 0 when none is checked.
     /// </summary>
-    public int IsSelectedTreeNodes()
+    public int GetSelectedTreeNodeId()
     {
-        int j = 0;
+        int id = 0;
         foreach (TreeNode oTreeNode in TreeView1.CheckedNodes)
         {
-            j = Convert.ToInt32(oTreeNode.Value);
+            id = Convert.ToInt32(oTreeNode.Value);
         }
-        return j;
+        return id;
     }
     protected void bt_save_Click(object sender, EventArgs e)
     {
-        int selTreeId = IsSelectedTreeNodes();
+        int selTreeId = GetSelectedTreeNodeId();
         // A parent id of 0 marks a root. Roots are refused, so the stored category is always below
         // one.
         if (category.GetParentId(selTreeId) == 0)//根节点

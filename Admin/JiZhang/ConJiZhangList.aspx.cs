@@ -173,7 +173,7 @@ public partial class Admin_JiZhang_ConJiZhangList : AdminPage
     }
     protected void lb_Query_Command(object sender, CommandEventArgs e)
     {
-        StrHelper.OpenNewWinodw(this.Page, 1, "ConJiZhangDetail.aspx?jzId=" + e.CommandArgument.ToString(), "账簿详细信息查询", "700", "350", true);
+        StrHelper.OpenNewWindow(this.Page, 1, "ConJiZhangDetail.aspx?jzId=" + e.CommandArgument.ToString(), "账簿详细信息查询", "700", "350", true);
     }
 
     protected string GetCategoryName(string id)

@@ -17,14 +17,14 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
     /// These are running totals for one request. Web Forms builds a new page object per request, so
     /// each click starts from 0. Every branch run in the same click adds into the same fields.
     /// </summary>
-    decimal intSr;
-    decimal intZc;
+    decimal sumSr;
+    decimal sumZc;
 
     Maticsoft.Model.ConJiZhang jizhang = new Maticsoft.Model.ConJiZhang();
     Maticsoft.DAL.ConJiZhang ljizhang = new Maticsoft.DAL.ConJiZhang();
     Maticsoft.DAL.SysPersonnelDept dept = new Maticsoft.DAL.SysPersonnelDept();
     Maticsoft.DAL.SysPersonnel person = new Maticsoft.DAL.SysPersonnel();
-    Maticsoft.DAL.ConCategory ceategory = new Maticsoft.DAL.ConCategory();
+    Maticsoft.DAL.ConCategory category = new Maticsoft.DAL.ConCategory();
 
     DataTable dt = new DataTable();
     DataTable dtSr = new DataTable();
@@ -38,8 +38,8 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
         if (!this.IsPostBack)
         {
             ddl_year.Items.Clear();
-            this.BindDorpDataList(ddl_year, "year");
-            // BindDorpDataList always inserts the "-1" placeholder, so FindByValue finds an item
+            this.BindDropDataList(ddl_year, "year");
+            // BindDropDataList always inserts the "-1" placeholder, so FindByValue finds an item
             // here.
             this.ddl_year.Items.FindByValue("-1").Selected = true;
 
@@ -48,20 +48,20 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             StrHelper.Bind_ddl_dept(dept.GetList(""), ref ddl_deptList);
 
             //绑定类别
-            StrHelper.MakeTree(ceategory.GetList("").Tables[0], "c_parentId", "0", "c_id", "c_name", ref ddl_treeList, -1);
+            StrHelper.MakeTree(category.GetList("").Tables[0], "c_parentId", "0", "c_id", "c_name", ref ddl_treeList, -1);
 
             #endregion
         }
     }
 
-    #region 绑定年、月下拉列表 public void BindDorpDataList(DropDownList dropName, string type)
+    #region 绑定年、月下拉列表 public void BindDropDataList(DropDownList dropName, string type)
 
     /// <summary>
     /// type is either "year" or a year number as text. Any other text makes Convert.ToInt32 throw.
     /// Months are read from ConJiZhang, so only months that have entries appear. Items are
     /// inserted, not replaced, so the caller clears the list first.
     /// </summary>
-    public void BindDorpDataList(DropDownList dropName, string type)
+    public void BindDropDataList(DropDownList dropName, string type)
     {
         string strSql = "";
         if (type.Equals("year"))
@@ -97,10 +97,10 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
     #region 切换年份，显示对应月度数据
     protected void ddl_year_SelectedIndexChanged(object sender, EventArgs e)
     {
-        // The list is cleared first because BindDorpDataList only inserts, and the months of the
+        // The list is cleared first because BindDropDataList only inserts, and the months of the
         // previous year would otherwise remain.
         this.ddl_month.Items.Clear();
-        this.BindDorpDataList(ddl_month, this.ddl_year.SelectedValue);
+        this.BindDropDataList(ddl_month, this.ddl_year.SelectedValue);
     } 
     #endregion
     #region 查询数据
@@ -144,7 +144,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             {
                 // A NULL jz_money turns into an empty string, which Convert.ToDecimal rejects with
                 // a FormatException, so every row summed here needs an amount.
-                intSr = intSr + Convert.ToDecimal(dr["jz_money"].ToString());
+                sumSr = sumSr + Convert.ToDecimal(dr["jz_money"].ToString());
             }
 
             //支出
@@ -170,12 +170,12 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             dtZc = DbHelperSQL.Query(sql).Tables[0];
             foreach (DataRow dr in dtZc.Rows)
             {
-                intZc = intZc + Convert.ToDecimal(dr["jz_money"].ToString());
+                sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
             }
-            // The balance is intSr + intZc with no subtraction, so whether it reads as income
+            // The balance is sumSr + sumZc with no subtraction, so whether it reads as income
             // minus expense depends on the sign that expense amounts carry in view_ZhiChu. For
             // example, 500 and -200 show 300, while 500 and 200 show 700.
-            txt_Value.Text = "收入[ " + intSr + " ]支出[ " + intZc + " ]结余[ " + (intSr + intZc).ToString() + " ]";
+            txt_Value.Text = "收入[ " + sumSr + " ]支出[ " + sumZc + " ]结余[ " + (sumSr + sumZc).ToString() + " ]";
         }
         //查询收入
         if (rb_ShouRu.Checked == true)
@@ -201,10 +201,10 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             dtSr = DbHelperSQL.Query(sql).Tables[0];
             foreach (DataRow dr in dtSr.Rows)
             {
-                intSr = intSr + Convert.ToDecimal(dr["jz_money"].ToString());
+                sumSr = sumSr + Convert.ToDecimal(dr["jz_money"].ToString());
             }
 
-            txt_Value.Text = "收入[ " + intSr + " ]";
+            txt_Value.Text = "收入[ " + sumSr + " ]";
         }
         //查询支出
         if (rb_ZhiChu.Checked == true)
@@ -231,10 +231,10 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             dtZc = DbHelperSQL.Query(sql).Tables[0];
             foreach (DataRow dr in dtZc.Rows)
             {
-                intZc = intZc + Convert.ToDecimal(dr["jz_money"].ToString());
+                sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
             }
 
-            txt_Value.Text = "支出[ " + intZc + " ]"; ;
+            txt_Value.Text = "支出[ " + sumZc + " ]"; ;
         }
 
     }
@@ -267,7 +267,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             dtSr = DbHelperSQL.Query(sql).Tables[0];
             foreach (DataRow dr in dtSr.Rows)
             {
-                intSr = intSr + Convert.ToDecimal(dr["jz_money"].ToString());
+                sumSr = sumSr + Convert.ToDecimal(dr["jz_money"].ToString());
             }
 
             //支出
@@ -279,10 +279,10 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             dtZc = DbHelperSQL.Query(sql).Tables[0];
             foreach (DataRow dr in dtZc.Rows)
             {
-                intZc = intZc + Convert.ToDecimal(dr["jz_money"].ToString());
+                sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
             }
 
-            this.txt_TimeValue.Text = "收入[ " + intSr + " ]支出[ " + intZc + " ]结余[ " + (intSr + intZc).ToString() + " ]";
+            this.txt_TimeValue.Text = "收入[ " + sumSr + " ]支出[ " + sumZc + " ]结余[ " + (sumSr + sumZc).ToString() + " ]";
         }
         //查询收入
         if (rb_ShouRu.Checked == true)
@@ -296,11 +296,11 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             dtSr = DbHelperSQL.Query(sql).Tables[0];
             foreach (DataRow dr in dtSr.Rows)
             {
-                intSr = intSr + Convert.ToDecimal(dr["jz_money"].ToString());
+                sumSr = sumSr + Convert.ToDecimal(dr["jz_money"].ToString());
             }
 
 
-            this.txt_TimeValue.Text = "收入[ " + intSr + " ]";
+            this.txt_TimeValue.Text = "收入[ " + sumSr + " ]";
 
         }
         //查询支出
@@ -315,9 +315,9 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             dtZc = DbHelperSQL.Query(sql).Tables[0];
             foreach (DataRow dr in dtZc.Rows)
             {
-                intZc = intZc + Convert.ToDecimal(dr["jz_money"].ToString());
+                sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
             }
-            txt_TimeValue.Text = "支出[ " + intZc + " ]"; ;
+            txt_TimeValue.Text = "支出[ " + sumZc + " ]"; ;
         }
 
     }
@@ -338,7 +338,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 dtSr = DbHelperSQL.Query(sql).Tables[0];
                 foreach (DataRow dr in dtSr.Rows)
                 {
-                    intSr = intSr + Convert.ToDecimal(dr["jz_money"].ToString());
+                    sumSr = sumSr + Convert.ToDecimal(dr["jz_money"].ToString());
                 }
 
                 //支出
@@ -348,10 +348,10 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 dtZc = DbHelperSQL.Query(sql).Tables[0];
                 foreach (DataRow dr in dtZc.Rows)
                 {
-                    intZc = intZc + Convert.ToDecimal(dr["jz_money"].ToString());
+                    sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
                 }
 
-                this.txt_RyValue.Text = "收入[ " + intSr + " ]支出[ " + intZc + " ]结余[ " + (intSr + intZc).ToString() + " ]";
+                this.txt_RyValue.Text = "收入[ " + sumSr + " ]支出[ " + sumZc + " ]结余[ " + (sumSr + sumZc).ToString() + " ]";
             }
             //查询收入
             if (rb_ShouRu.Checked == true)
@@ -360,11 +360,11 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 dtSr = DbHelperSQL.Query(sql).Tables[0];
                 foreach (DataRow dr in dtSr.Rows)
                 {
-                    intSr = intSr + Convert.ToDecimal(dr["jz_money"].ToString());
+                    sumSr = sumSr + Convert.ToDecimal(dr["jz_money"].ToString());
                 }
 
 
-                this.txt_RyValue.Text = "收入[ " + intSr + " ]";
+                this.txt_RyValue.Text = "收入[ " + sumSr + " ]";
             }
             //查询支出
             if (rb_ZhiChu.Checked == true)
@@ -373,9 +373,9 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 dtZc = DbHelperSQL.Query(sql).Tables[0];
                 foreach (DataRow dr in dtZc.Rows)
                 {
-                    intZc = intZc + Convert.ToDecimal(dr["jz_money"].ToString());
+                    sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
                 }
-                txt_RyValue.Text = "支出[ " + intZc + " ]"; 
+                txt_RyValue.Text = "支出[ " + sumZc + " ]"; 
                 return;
             }
 
@@ -401,7 +401,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 dtSr = DbHelperSQL.Query(sql).Tables[0];
                 foreach (DataRow dr in dtSr.Rows)
                 {
-                    intSr = intSr + Convert.ToDecimal(dr["jz_money"].ToString());
+                    sumSr = sumSr + Convert.ToDecimal(dr["jz_money"].ToString());
                 }
 
                 //支出
@@ -409,10 +409,10 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 dtZc = DbHelperSQL.Query(sql).Tables[0];
                 foreach (DataRow dr in dtZc.Rows)
                 {
-                    intZc = intZc + Convert.ToDecimal(dr["jz_money"].ToString());
+                    sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
                 }
 
-                this.txt_CategoryValue.Text = "收入[ " + intSr + " ]支出[ " + intZc + " ]结余[ " + (intSr + intZc).ToString() +" ]";
+                this.txt_CategoryValue.Text = "收入[ " + sumSr + " ]支出[ " + sumZc + " ]结余[ " + (sumSr + sumZc).ToString() +" ]";
             }
             //查询收入
             if (rb_ShouRu.Checked == true)
@@ -421,10 +421,10 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 dtSr = DbHelperSQL.Query(sql).Tables[0];
                 foreach (DataRow dr in dtSr.Rows)
                 {
-                    intSr = intSr + Convert.ToDecimal(dr["jz_money"].ToString());
+                    sumSr = sumSr + Convert.ToDecimal(dr["jz_money"].ToString());
                 }
 
-                this.txt_CategoryValue.Text = "收入[ " + intSr + " ]";
+                this.txt_CategoryValue.Text = "收入[ " + sumSr + " ]";
             }
             //查询支出
             if (rb_ZhiChu.Checked == true)
@@ -433,9 +433,9 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 dtZc = DbHelperSQL.Query(sql).Tables[0];
                 foreach (DataRow dr in dtZc.Rows)
                 {
-                    intZc = intZc + Convert.ToDecimal(dr["jz_money"].ToString());
+                    sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
                 }
-                txt_CategoryValue.Text = "支出[ " + intZc + " ]";
+                txt_CategoryValue.Text = "支出[ " + sumZc + " ]";
                 return;
             }
         }

@@ -14,8 +14,8 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
 {
     Maticsoft.Model.ConJiZhang jizhang = new Maticsoft.Model.ConJiZhang();
     Maticsoft.DAL.ConJiZhang ljizhang = new Maticsoft.DAL.ConJiZhang();
-    Maticsoft.Model.ConStatistics statistice = new Maticsoft.Model.ConStatistics();
-    Maticsoft.DAL.ConStatistics lstatistice = new Maticsoft.DAL.ConStatistics();
+    Maticsoft.Model.ConStatistics statistics = new Maticsoft.Model.ConStatistics();
+    Maticsoft.DAL.ConStatistics lstatistics = new Maticsoft.DAL.ConStatistics();
 
     Maticsoft.DAL.ConCategory lpjCategory = new Maticsoft.DAL.ConCategory();
     Maticsoft.DAL.SysAccount laccount = new Maticsoft.DAL.SysAccount();
@@ -29,12 +29,12 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
         if (!this.IsPostBack)
         {
             ddl_year.Items.Clear();
-            this.BindDorpDataList(ddl_year, "year");
+            this.BindDropDataList(ddl_year, "year");
             this.ddl_year.Items.FindByValue("-1").Selected = true;
         }
     }
-    #region 绑定下拉列表 public void BindDorpDataList(DropDownList dropName, string type)
-    public void BindDorpDataList(DropDownList dropName, string type)
+    #region 绑定下拉列表 public void BindDropDataList(DropDownList dropName, string type)
+    public void BindDropDataList(DropDownList dropName, string type)
     {
         string strSql = "";
         if (type.Equals("year"))
@@ -158,7 +158,7 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
             //如果查询到一行数据，表明查询到该年对应该数据，直接展示，
             if (dtOne.Rows.Count >= 1)//如果符合，直接显示
             {
-                VisbleTrAndTd(1);
+                VisibleTrAndTd(1);
                 div_btnTrue.Visible = false;//查询后执行计算操作
                 // If several year rows match, only the first is shown.
                 this.lbl_hj.Text = dtOne.Rows[0]["stat_money"].ToString();
@@ -172,14 +172,14 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
             else//如果没有查到，不备显示，传JiZhang 中查询该数据
             {
                 this.div_btnTrue.Visible = true;//查询后执行计算操作
-                VisbleTrAndTd(0);
+                VisibleTrAndTd(0);
                 this.GridView1.Visible = false;
             }
         }
         else
         {
             this.div_btnTrue.Visible = false;
-            VisbleTrAndTd(0);
+            VisibleTrAndTd(0);
             this.GridView1.Visible = false;
         }
     } 
@@ -262,7 +262,7 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
     /// </summary>
     protected void CalDate(int month)
     {
-        lstatistice.CalDate(Convert.ToInt32(ddl_year.SelectedValue),month, AdminPage.CurrentUserId.ToString());
+        lstatistics.CalDate(Convert.ToInt32(ddl_year.SelectedValue),month, AdminPage.CurrentUserId.ToString());
         if (month == 0)
         {
             ddl_year_SelectedIndexChanged(this, EventArgs.Empty);
@@ -347,7 +347,7 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
             dtTwo = DbHelperSQL.Query(strSql).Tables[0];
             if (dtTwo.Rows.Count >= 1)//如果符合，直接显示
             {
-                VisbleTrAndTd(1);//总和、收入、支出展示
+                VisibleTrAndTd(1);//总和、收入、支出展示
                 div_btnTrue.Visible = false;//查询后执行计算操作
 
                 this.lbl_hj.Text = dtTwo.Rows[0]["stat_money"].ToString();
@@ -360,7 +360,7 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
             }
             else//如果该月没有查到数据，不备显示，进行进行查询，将该月的jizhang新建到统计表中去
             {
-                VisbleTrAndTd(0);//总和、收入、支出隐藏
+                VisibleTrAndTd(0);//总和、收入、支出隐藏
 
                 // With no stored total, the raw entries decide between offering the calculate
                 // button and an alert that the month is empty.
@@ -387,11 +387,11 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
     }
     #endregion
 
-    #region 根据div数据绑定是否显示 protected void VisbleTrAndTd(int i)
+    #region 根据div数据绑定是否显示 protected void VisibleTrAndTd(int i)
     /// <summary>
     /// 0 hides the total, income and expense block, and any other value shows it.
     /// </summary>
-    protected void VisbleTrAndTd(int i)
+    protected void VisibleTrAndTd(int i)
     {
         if (i == 0)
         {

@@ -91,20 +91,20 @@ public partial class Admin_Links_ConLinkList : AdminPage
         entity = dalLinks.GetModel(Convert.ToInt32(e.CommandArgument));
         if (entity.link_status.Trim().Equals("public"))
         {
-            StrHelper.OpenNewWinodw(this.Page, 1, "ConListDetail.aspx?guid=" + e.CommandArgument.ToString(), "备注详情查看", "600", "200", true);
+            StrHelper.OpenNewWindow(this.Page, 1, "ConListDetail.aspx?guid=" + e.CommandArgument.ToString(), "备注详情查看", "600", "200", true);
         }
         else
         {
-            TextBox lp = (TextBox)GridView1.Rows[Convert.ToInt32(e.CommandName)].FindControl("txt_password");
-            if (lp.Text.Trim() == "")
+            TextBox txt_password = (TextBox)GridView1.Rows[Convert.ToInt32(e.CommandName)].FindControl("txt_password");
+            if (txt_password.Text.Trim() == "")
             {
                 StrHelper.AlertMsg(this.Page, "请输入密码！");
                 return;
             }
-            if (lp.Text.Trim().Equals(entity.link_Pwd.Trim()))
+            if (txt_password.Text.Trim().Equals(entity.link_Pwd.Trim()))
             {
-                lp.Text = "";
-                StrHelper.OpenNewWinodw(this.Page, 1, "ConListDetail.aspx?guid=" + e.CommandArgument.ToString(), "备注详情查看", "600", "200", true);
+                txt_password.Text = "";
+                StrHelper.OpenNewWindow(this.Page, 1, "ConListDetail.aspx?guid=" + e.CommandArgument.ToString(), "备注详情查看", "600", "200", true);
             }
             else
             {
@@ -119,17 +119,17 @@ public partial class Admin_Links_ConLinkList : AdminPage
     {
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            Label loc = (Label)e.Row.FindControl("lbl_status");
-            if (loc.Text.Trim().Equals("public"))
+            Label lbl_status = (Label)e.Row.FindControl("lbl_status");
+            if (lbl_status.Text.Trim().Equals("public"))
             {
-                loc.Text = "公开";
+                lbl_status.Text = "公开";
             }
             else
             {
-                loc.Text = "加密";
+                lbl_status.Text = "加密";
 
-               TextBox pd=(TextBox)e.Row.FindControl("txt_password");
-               pd.Visible = true;
+               TextBox txt_password=(TextBox)e.Row.FindControl("txt_password");
+               txt_password.Visible = true;
             }
         }
     }

@@ -77,10 +77,10 @@ public partial class Admin_Links_ConLinksLists : AdminPage
     /// <summary>
     /// 分页控件更新方法
     /// </summary>
-    /// <param name="temp">用于设置特定页面设定值</param>
-    protected void BindRepeater(int temp)
+    /// <param name="index">用于设置特定页面设定值</param>
+    protected void BindRepeater(int index)
     {
-        if (temp == 1)
+        if (index == 1)
         {
             pds1.PageSize = this.AspNetPager1.PageSize;
             pds1.AllowPaging = true;
@@ -88,7 +88,7 @@ public partial class Admin_Links_ConLinksLists : AdminPage
             this.Repeater1.DataSource = pds1;
             this.Repeater1.DataBind();
         }
-        else if (temp == 2)
+        else if (index == 2)
         {
             pds2.PageSize = this.AspNetPager2.PageSize;
             pds2.AllowPaging = true;

@@ -163,7 +163,7 @@ public partial class Admin_Links_ConListEdit : AdminPage
     /// 判断用户所选择的树节点
     /// </summary>
     /// <returns></returns>
-    public int IsSelectedTreeNodes()
+    public int GetSelectedTreeNodeId()
     {
         int id = 0;
 
@@ -177,14 +177,14 @@ public partial class Admin_Links_ConListEdit : AdminPage
     //确定按钮事件
     protected void bt_save_Click(object sender, EventArgs e)
     {
-        int p_id = IsSelectedTreeNodes();
-        if (category.GetParentId(p_id) == 0)
+        int cid = GetSelectedTreeNodeId();
+        if (category.GetParentId(cid) == 0)
         {
             StrHelper.AlertMsg(this.Page, "不允许选择根节点！");
             return;
         }
-        CategoryId.Value = p_id.ToString();
-        CategoryId_Display.Text = category.GetModel(p_id).c_name.ToString();
+        CategoryId.Value = cid.ToString();
+        CategoryId_Display.Text = category.GetModel(cid).c_name.ToString();
     }
     #endregion
 

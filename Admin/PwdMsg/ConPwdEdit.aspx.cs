@@ -111,19 +111,19 @@ public partial class Admin_PwdMsg_ConPwdEdit : AdminPage
     /// </summary>
     #region TreeView public interface
     //获取选中的树节点
-    public int IsSelectedTreeNodes()
+    public int GetSelectedTreeNodeId()
     {
-        int ids = 0;
+        int id = 0;
         foreach (TreeNode node in TreeView1.CheckedNodes)
         {
-            ids = Convert.ToInt32(node.Value);
+            id = Convert.ToInt32(node.Value);
         }
-        return ids;
+        return id;
     }
     //确定树上当前选中的节点并为文本框赋值
     protected void bt_save_Click(object sender, EventArgs e)
     {
-        int cid = IsSelectedTreeNodes();
+        int cid = GetSelectedTreeNodeId();
         if (category.GetParentId(cid) == 0)
         {
             StrHelper.AlertMsg(this.Page, "不允许选择根节点！");

@@ -22,14 +22,14 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
     {
         if (!IsPostBack)
         {
-            BindDorpDownList();
+            BindDropDownList();
             ViewState[vsKey] = " 1=1 and InputBy=" + AdminPage.CurrentUserId;
-            searchOrders((string)ViewState[vsKey]);
+            searchPasswords((string)ViewState[vsKey]);
         }
 
     }
 
-    public void BindDorpDownList()
+    public void BindDropDownList()
     {
         ddl_category.Items.Clear();
         string sql = "  c_parentId=3 ";
@@ -67,10 +67,10 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
         }
 
         ViewState[vsKey] = sqlTemp;
-        searchOrders(sqlTemp);
+        searchPasswords(sqlTemp);
     }
 
-    private void searchOrders(string sWhere)
+    private void searchPasswords(string sWhere)
     {
         DataView ds;
         if (sWhere != null)
@@ -96,7 +96,7 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
   
     protected void AspNetPager1_PageChanged(object src, EventArgs e)
     {
-        searchOrders((string)ViewState[vsKey]);
+        searchPasswords((string)ViewState[vsKey]);
     }
 
     protected void btn_all_Click(object sender, EventArgs e)
@@ -105,7 +105,7 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
         btn_all.Enabled = false;
         AspNetPager1.CurrentPageIndex = 1;
       
-        searchOrders(null);
+        searchPasswords(null);
     }
 
 
@@ -137,7 +137,7 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
         if (dal.Delete(Convert.ToInt32(e.CommandArgument)))
         {
             StrHelper.AlertMsg(this.Page, "删除成功！");
-            searchOrders((string)ViewState[vsKey]);
+            searchPasswords((string)ViewState[vsKey]);
         }
         else
         {
@@ -151,7 +151,7 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
     /// <param name="e"></param>
     protected void lb_Query_Command(object sender, CommandEventArgs e)
     {
-        StrHelper.OpenNewWinodw(this.Page, 1, "ConPwdDetail.aspx?action=View&guid=" + e.CommandArgument, "查看密码详情", "800", "400", true);
+        StrHelper.OpenNewWindow(this.Page, 1, "ConPwdDetail.aspx?action=View&guid=" + e.CommandArgument, "查看密码详情", "800", "400", true);
     }
 
     #endregion repeater 事件集

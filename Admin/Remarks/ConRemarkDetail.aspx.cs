@@ -12,7 +12,7 @@ public partial class Admin_Remarks_RemarkDetail : AdminPage
 {
     public string guid = "102";
     public string action = "";
-    public Maticsoft.DAL.ConRemark lcategory = new Maticsoft.DAL.ConRemark();
+    public Maticsoft.DAL.ConRemark lremark = new Maticsoft.DAL.ConRemark();
     Maticsoft.DAL.SysAccount laccount = new Maticsoft.DAL.SysAccount();
     Maticsoft.Model.ConRemark remark = new Maticsoft.Model.ConRemark();
 
@@ -22,7 +22,7 @@ public partial class Admin_Remarks_RemarkDetail : AdminPage
         guid = Request.QueryString["guid"] == null ? "102" : Request.QueryString["guid"];
         action = Request.QueryString["action"] == null ? "" : Request.QueryString["action"];
 
-        remark = lcategory.GetModel(Convert.ToInt32(guid));
+        remark = lremark.GetModel(Convert.ToInt32(guid));
         lbl_title.Text = remark.RemarkTitle;
         lbl_detail.EnableViewState = false;
         lbl_detail.Text = remark.RemarkDetail;
@@ -57,7 +57,7 @@ public partial class Admin_Remarks_RemarkDetail : AdminPage
         lbl_RemarkTime.Text = remark.RemarkTime.ToString();
         lbl_xgry.Text = laccount.GetPerNameByPerId(Convert.ToInt32(remark.PersonId)) + "";
 
-        dt = lcategory.GetList(" 1=1 ").Tables[0];
+        dt = lremark.GetList(" 1=1 ").Tables[0];
         Page_Bind();
     }
 
@@ -84,12 +84,12 @@ public partial class Admin_Remarks_RemarkDetail : AdminPage
             DataTable dt1 = CreateDataTable(dt.Select(" RemarkComplete=0 "));
             HtmlGenericControl ul = new HtmlGenericControl("ul");
 
-            int num = dt1.Rows.Count;
-            if (num >= 5)
+            int openCount = dt1.Rows.Count;
+            if (openCount >= 5)
             {
-                num = 5;
+                openCount = 5;
             }
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < openCount; i++)
             {
                 HtmlGenericControl li = new HtmlGenericControl("li");
 
@@ -110,12 +110,12 @@ public partial class Admin_Remarks_RemarkDetail : AdminPage
 
             DataTable dt2 = CreateDataTable(dt.Select(" RemarkComplete=1 "));
             HtmlGenericControl ul2 = new HtmlGenericControl("ul");
-            int num2 = dt2.Rows.Count;
-            if (num2 >= 5)
+            int doneCount = dt2.Rows.Count;
+            if (doneCount >= 5)
             {
-                num2 = 5;
+                doneCount = 5;
             }
-            for (int i = 0; i < num2; i++)
+            for (int i = 0; i < doneCount; i++)
             {
                 HtmlGenericControl li = new HtmlGenericControl("li");
 

@@ -76,7 +76,7 @@ public partial class Admin_Remarks_RemarkList : AdminPage
         entity = dalRemark.GetModel(Convert.ToInt32(e.CommandArgument));
         if (entity.RemarkStatue.Trim().Equals("public"))
         {
-            StrHelper.OpenNewWinodw(this.Page, 1, "ConRemarkDetail.aspx?guid=" + e.CommandArgument.ToString(), "备忘详情查看", "800", "500", true);
+            StrHelper.OpenNewWindow(this.Page, 1, "ConRemarkDetail.aspx?guid=" + e.CommandArgument.ToString(), "备忘详情查看", "800", "500", true);
         }
         else
         {
@@ -90,7 +90,7 @@ public partial class Admin_Remarks_RemarkList : AdminPage
                 if (txt_password.Text.Trim().Equals(entity.RemarkPassWord.Trim()))
                 {
                     txt_password.Text = "";
-                    StrHelper.OpenNewWinodw(this.Page, 1, "ConRemarkDetail.aspx?guid=" + e.CommandArgument.ToString(), "备忘详情查看", "800", "500", true);
+                    StrHelper.OpenNewWindow(this.Page, 1, "ConRemarkDetail.aspx?guid=" + e.CommandArgument.ToString(), "备忘详情查看", "800", "500", true);
                 }
                 else
                 {

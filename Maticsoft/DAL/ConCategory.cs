@@ -45,7 +45,7 @@ namespace Maticsoft.DAL
         /// <summary>
         /// 判断该菜单是否存在下级菜单
         /// </summary>
-        public bool IsSueDel(int id)
+        public bool HasChildren(int id)
         {
             string strsql = " select count(*) from ConCategory where c_parentId=" + id;
             object obj = DbHelperSQL.GetSingle(strsql);
