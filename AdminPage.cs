@@ -158,9 +158,9 @@ public class AdminPage : System.Web.UI.Page
             }
         }
         Pwd.Values["accountId"] = accountId.ToString();
-        Pwd.Values["accountName"] = accountName.ToString();
-        Pwd.Values["password"] = password.ToString();
-        Pwd.Values["enPwd"] = enPwd.ToString();
+        Pwd.Values["accountName"] = accountName;
+        Pwd.Values["password"] = password;
+        Pwd.Values["enPwd"] = enPwd;
         Pwd.HttpOnly = true;
         HttpContext.Current.Response.AppendCookie(Pwd);
 

@@ -130,9 +130,9 @@ public class StrHelper
     {
         string JScript;
         if (ParentFlag)
-            JScript = @"<script language=javascript>showModalDialog('" + URL + "','" + PageName + "','dialogWidth:" + Win_Width + "px;dialogHeight:" + Win_Hight + "px;dialogLeft:" + Left + "px;dialogTop:" + Top + "px;center:" + CenterFlag.ToString() + ";help:no;resizeable:yes;status:" + Status + "')</script>";
+            JScript = @"<script language=javascript>showModalDialog('" + URL + "','" + PageName + "','dialogWidth:" + Win_Width + "px;dialogHeight:" + Win_Hight + "px;dialogLeft:" + Left + "px;dialogTop:" + Top + "px;center:" + CenterFlag + ";help:no;resizeable:yes;status:" + Status + "')</script>";
         else
-            JScript = @"<script language=javascript>showModelessDialog('" + URL + "','" + PageName + "','dialogWidth:" + Win_Width + "px;dialogHeight:" + Win_Hight + "px;dialogLeft:" + Left + "px;dialogTop:" + Top + "px;center:" + CenterFlag.ToString() + ";help:no;resizeable:yes;status:" + Status + "')</script>";
+            JScript = @"<script language=javascript>showModelessDialog('" + URL + "','" + PageName + "','dialogWidth:" + Win_Width + "px;dialogHeight:" + Win_Hight + "px;dialogLeft:" + Left + "px;dialogTop:" + Top + "px;center:" + CenterFlag + ";help:no;resizeable:yes;status:" + Status + "')</script>";
 
         page.Response.Write(JScript);
     }
@@ -488,9 +488,7 @@ public class StrHelper
     public static DataTable GetDistinctCategory(string tName)
     {
         string sqlQuery = "select distinct l.CategoryId,c.c_name  from " + tName + " l,ConCategory c where l.CategoryId = c.c_id";
-        DataTable catDt = new DataTable();
-        catDt = Maticsoft.DBUtility.DbHelperSQL.Query(sqlQuery).Tables[0];
-        return catDt;
+        return Maticsoft.DBUtility.DbHelperSQL.Query(sqlQuery).Tables[0];
     }
 
     /// <summary>

@@ -146,7 +146,6 @@ public class Admin_ConCategory : AdminPage
     public void InitZeroTree(TreeNodeCollection nds)
     {
         DataTable dt = dal.GetList("").Tables[0];
-        DataTable dtTree = new DataTable();
         nds.Clear();
 
         TreeNode tn;

@@ -44,8 +44,7 @@ public partial class Admin_DataExport : AdminPage
     }
     public void CreateExcel(DataSet ds, string FileName)
     {
-        HttpResponse resp;
-        resp = this.Page.Response;
+        HttpResponse resp = this.Page.Response;
         resp.ContentEncoding = System.Text.Encoding.GetEncoding("GB2312");
         resp.AppendHeader("Content-Disposition", "attachment;filename=" + HttpUtility.UrlDecode(FileName, System.Text.Encoding.GetEncoding("GB2312")));
 
@@ -61,11 +60,11 @@ public partial class Admin_DataExport : AdminPage
         {
             if (i == (cl - 1))
             {
-                colHeaders += dt.Columns[i].Caption.ToString() + "\n";
+                colHeaders += dt.Columns[i].Caption + "\n";
             }
             else
             {
-                colHeaders += dt.Columns[i].Caption.ToString() + "\t";
+                colHeaders += dt.Columns[i].Caption + "\t";
             }
         }
         resp.Write(colHeaders);

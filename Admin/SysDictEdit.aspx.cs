@@ -31,7 +31,7 @@ public partial class Admin_SysDictEdit : AdminPage
                 if (action.Equals(ACTION_ADD))
                 {
                     String isContinue = Request.QueryString["chkAddContinue"] ?? "";
-                    chkAddContinue.Checked = !isContinue.Equals("") && isContinue.ToLower().Equals("true") ? true : false;
+                    chkAddContinue.Checked = !isContinue.Equals("") && isContinue.ToLower().Equals("true");
                     DictOrder.Text = StrHelper.GetMaxId("DictOrder", "SysDict", 9).ToString();
                     IsValid.Checked = true;
                 }
@@ -76,7 +76,7 @@ public partial class Admin_SysDictEdit : AdminPage
         {
             DictOrder.Text = dictEntity.DictOrder.ToString();
         }
-        IsValid.Checked = dictEntity.IsValid.ToString().Trim().Equals("1") ? true : false;
+        IsValid.Checked = dictEntity.IsValid.ToString().Trim().Equals("1");
 
         // The loaded name and type are kept so that saving can tell whether they changed and skip
         // the uniqueness check for unchanged values.
@@ -96,7 +96,7 @@ public partial class Admin_SysDictEdit : AdminPage
     protected void SetDetailValue()
     {
         // Row 0 of DictTable is the header row, so list entry i-1 goes into table row i.
-        IList dtlList = (IList)dtlDal.GetLists(" SysDictId=" + Convert.ToInt32(guid));
+        IList dtlList = dtlDal.GetLists(" SysDictId=" + Convert.ToInt32(guid));
         if (dtlList != null && dtlList.Count > 0)
         {
             int maxRow = dtlList.Count;
@@ -122,7 +122,7 @@ public partial class Admin_SysDictEdit : AdminPage
                     txtDtlOrder.Text = dtlEntity.DictDtlOrder.ToString();
                     
                     CheckBox chkDtlValid = (CheckBox)tr.Cells[5].Controls[0];
-                    chkDtlValid.Checked = dtlEntity.IsValid.ToString().Equals("1") ? true : false;
+                    chkDtlValid.Checked = dtlEntity.IsValid.ToString().Equals("1");
                 }
             }
         }
@@ -374,7 +374,7 @@ public partial class Admin_SysDictEdit : AdminPage
             }
             else
             {
-                IList dtlList = (IList)dtlDal.GetLists(" SysDictId=" + Convert.ToInt32(guid));
+                IList dtlList = dtlDal.GetLists(" SysDictId=" + Convert.ToInt32(guid));
                 int maxRow = dtlList.Count;
                 // For example, 3 stored entries give 4 rows, and the last row is left blank for a
                 // new entry.

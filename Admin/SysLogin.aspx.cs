@@ -54,7 +54,7 @@ public partial class Admin_SysLogin : System.Web.UI.Page
         }
         if (n == 1)
         {            
-            entity = dal.GetModel(Convert.ToInt32(dal.GetAccountIdByName(txt_accountName.Text.Trim())));                        
+            entity = dal.GetModel(dal.GetAccountIdByName(txt_accountName.Text.Trim()));                        
             AdminPage.WritePwdCookie(entity.SysAccountId, entity.AccountName, entity.AccountLoginPwd,txt_encodePwd.Text, Convert.ToInt32(rbl_Valid.SelectedValue));
             Response.Redirect("Default.aspx");
                             

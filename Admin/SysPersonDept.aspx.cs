@@ -33,8 +33,7 @@ public partial class Admin_SysPersonDept : AdminPage
 
     public void Bind_Gridview()
     {
-        DataTable dt = new DataTable();
-        dt = dal.GetList(" 1=1 ").Tables[0];
+        DataTable dt = dal.GetList(" 1=1 ").Tables[0];
         GridView1.DataSource = dt;
         GridView1.DataBind();
     }

@@ -86,7 +86,7 @@ public partial class Admin_SysRole : AdminPage
     }
     protected void lb_Edit_Command(object sender, CommandEventArgs e)
     {
-        if (e.CommandName.ToString().Equals("Role"))
+        if (e.CommandName.Equals("Role"))
         {
             hf_RoleId.Value = e.CommandArgument.ToString();
             if (Convert.ToInt32(e.CommandArgument) > 0)
@@ -102,7 +102,7 @@ public partial class Admin_SysRole : AdminPage
                 StrHelper.AlertMsg(this.Page, "未取到用户唯一Id，请重新加载本页面！");
             }
         }
-        if (e.CommandName.ToString().Equals("Account"))
+        if (e.CommandName.Equals("Account"))
         {
             btn_save_accountRole.Enabled = false;
             btn_edit_accountRole.Enabled = true;
@@ -117,7 +117,7 @@ public partial class Admin_SysRole : AdminPage
     }
     protected void lb_Del_Command(object sender, CommandEventArgs e)
     {
-        if (e.CommandName.ToString().Equals("Role"))
+        if (e.CommandName.Equals("Role"))
         {
             if (int.Parse(e.CommandArgument.ToString()) > 3)
             {
@@ -138,7 +138,7 @@ public partial class Admin_SysRole : AdminPage
 
         }
 
-        if (e.CommandName.ToString().Equals("Account"))
+        if (e.CommandName.Equals("Account"))
         {
             if (int.Parse(e.CommandArgument.ToString()) > 1)
             {
@@ -161,12 +161,12 @@ public partial class Admin_SysRole : AdminPage
 
     public string GetAccountName(string accountID)
     {
-        return dAccount.GetAccountNameById(int.Parse(accountID)).ToString();
+        return dAccount.GetAccountNameById(int.Parse(accountID));
     }
 
     public string GetRoleName(string roleId)
     {
-        return dRole.GetRoleNameById(int.Parse(roleId)).ToString();
+        return dRole.GetRoleNameById(int.Parse(roleId));
     }
     protected void btn_save_accountRole_Click(object sender, EventArgs e)
     {

@@ -53,9 +53,7 @@ public partial class Admin_SysTest : AdminPage
     public void TestDictInfo()
     {
 
-        DataTable dictDt = new DataTable();
-
-        dictDt = dictDal.GetDictDtl("WebSetting");
+        DataTable dictDt = dictDal.GetDictDtl("WebSetting");
         foreach (DataRow r in dictDt.Rows)
         {
             if (r["DictDtlItem"].ToString().Equals("管理员"))
@@ -81,7 +79,7 @@ public partial class Admin_SysTest : AdminPage
     protected void btn_dictQuery_Click(object sender, EventArgs e)
     {
         string dictType = txt_dictType.Text.Trim();
-        DataTable dt = new DataTable();
+        DataTable dt;
         if (dictType != "")
         {
             dt = dictDal.GetDictDetailInfo(dictType);
@@ -108,9 +106,8 @@ public partial class Admin_SysTest : AdminPage
     /// <returns></returns>
     protected string GetDictTypeByDictId(string dictId)
     {
-        Maticsoft.Model.SysDict sDict = new Maticsoft.Model.SysDict();
-        sDict = dictDal.GetModel(Convert.ToInt32(dictId));
-        return sDict.DictType.ToString();
+        Maticsoft.Model.SysDict sDict = dictDal.GetModel(Convert.ToInt32(dictId));
+        return sDict.DictType;
     }
 
     protected void btn_en_Click(object sender, EventArgs e)

@@ -36,7 +36,7 @@ public partial class Admin_JiZhang_ConJiZhangDetail : AdminPage
 
         lbl_Category.Text = ctDal.GetTitleByID(entity.CategoryId.ToString());
 
-        lbl_person.Text = accountDal.GetPerNameByPerId(Convert.ToInt32(entity.personId)).ToString();
+        lbl_person.Text = accountDal.GetPerNameByPerId(Convert.ToInt32(entity.personId));
 
         lbl_Remork.Text = entity.jz_RemarkId == null ? "无" : "有";
 
@@ -53,7 +53,7 @@ public partial class Admin_JiZhang_ConJiZhangDetail : AdminPage
  
         lbl_date.Text = entity.jz_Date.ToString();
         lbl_extValue1.Text = entity.jz_temp1;
-        lbl_inputBy.Text = accountDal.GetAccountNameById(Convert.ToInt32(entity.InputBy)).ToString();
+        lbl_inputBy.Text = accountDal.GetAccountNameById(entity.InputBy);
 
     }
 }

@@ -83,7 +83,7 @@ public partial class Admin_JiZhang_ConJiZhangEdit : AdminPage
         jizhang = ljizhang.GetModel(Convert.ToInt32(guid));
         CategoryId_Display.Text = category.GetTitleByID(jizhang.CategoryId.ToString().Trim());
         CategoryId.Value = jizhang.CategoryId.ToString().Trim();
-        txt_inputBy.Text = laccount.GetAccountNameById(jizhang.InputBy).ToString();
+        txt_inputBy.Text = laccount.GetAccountNameById(jizhang.InputBy);
         txt_address.Text = jizhang.jz_xf_Address.Trim();
 
         txt_Date.Value = jizhang.jz_Date.ToString().Trim();
@@ -127,7 +127,7 @@ public partial class Admin_JiZhang_ConJiZhangEdit : AdminPage
             ddl_personList.Items.FindByValue(jizhang.personId.ToString()).Selected = true;
      
         }
-        txt_content.Text =jizhang.jz_Desc.ToString().Trim();
+        txt_content.Text =jizhang.jz_Desc.Trim();
       
     }
 
@@ -284,7 +284,7 @@ public partial class Admin_JiZhang_ConJiZhangEdit : AdminPage
             StrHelper.AlertMsg(this.Page, "不允许选择根节点！"); return;
         }
         CategoryId.Value = selTreeId.ToString();
-        CategoryId_Display.Text = category.GetModel(selTreeId).c_name.ToString();
+        CategoryId_Display.Text = category.GetModel(selTreeId).c_name;
 
 
 

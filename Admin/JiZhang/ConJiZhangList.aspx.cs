@@ -183,11 +183,11 @@ public partial class Admin_JiZhang_ConJiZhangList : AdminPage
     protected string GetPersonName(string id)
     {
         // A null id converts to 0, and a non-numeric id throws.
-        return laccount.GetPerNameByPerId(Convert.ToInt32(id)).ToString();
+        return laccount.GetPerNameByPerId(Convert.ToInt32(id));
     }
     protected string GetAccountName(string id)
     {
-        return laccount.GetAccountNameById(Convert.ToInt32(id)).ToString();
+        return laccount.GetAccountNameById(Convert.ToInt32(id));
     }
     protected void btn_search_Click(object sender, EventArgs e)
     {

@@ -234,7 +234,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
                 sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
             }
 
-            txt_Value.Text = "支出[ " + sumZc + " ]"; ;
+            txt_Value.Text = "支出[ " + sumZc + " ]";
         }
 
     }
@@ -317,7 +317,7 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
             {
                 sumZc = sumZc + Convert.ToDecimal(dr["jz_money"].ToString());
             }
-            txt_TimeValue.Text = "支出[ " + sumZc + " ]"; ;
+            txt_TimeValue.Text = "支出[ " + sumZc + " ]";
         }
 
     }

@@ -86,7 +86,7 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
     protected string GetPersonName(string id)
     {
         // id must be numeric text, or Convert.ToInt32 throws.
-        return laccount.GetPerNameByPerId(Convert.ToInt32(id)).ToString();
+        return laccount.GetPerNameByPerId(Convert.ToInt32(id));
     } 
     #endregion
     #region 根据年份绑定gridview中数据 public void GridviewBind(int year, int month)
@@ -148,13 +148,12 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
         // choosing the placeholder stores -1 in hf_year.
         hf_month.Value = "0";
         hf_year.Value = Convert.ToInt32(ddl_year.SelectedValue).ToString();
-        DataTable dtOne = new DataTable();
         //只要选择年份，就查询该年对应数据，并进行绑定现实对应数据
         //现根据年份进行查询收入与支出的统计表对应的数据
         if (this.ddl_year.SelectedValue != "-1")
         {
             strSql = "select * from ConStatistics where stat_type='year' and stat_year=" + Convert.ToInt32(ddl_year.SelectedValue);
-            dtOne = DbHelperSQL.Query(strSql).Tables[0];
+            DataTable dtOne = DbHelperSQL.Query(strSql).Tables[0];
             //如果查询到一行数据，表明查询到该年对应该数据，直接展示，
             if (dtOne.Rows.Count >= 1)//如果符合，直接显示
             {
@@ -342,9 +341,8 @@ public partial class Admin_JiZhang_ConJiZhangStatistics : AdminPage
         hf_month.Value = month.ToString();
         if (this.ddl_year.SelectedValue != "-1")//年份进行判断
         {
-            DataTable dtTwo = new DataTable();
             strSql = "select * from ConStatistics where stat_type='month' and stat_year=" + Convert.ToInt32(this.ddl_year.SelectedValue) + " and stat_month=" + month;
-            dtTwo = DbHelperSQL.Query(strSql).Tables[0];
+            DataTable dtTwo = DbHelperSQL.Query(strSql).Tables[0];
             if (dtTwo.Rows.Count >= 1)//如果符合，直接显示
             {
                 VisibleTrAndTd(1);//总和、收入、支出展示

@@ -26,8 +26,7 @@ public partial class Admin_Links_ConListDetail : System.Web.UI.Page
     #region 备注信息查看
     protected void btn_show_Click(object sender, EventArgs e)
     {
-        Maticsoft.Model.ConLinks entity = new Maticsoft.Model.ConLinks();
-        entity = dalLinks.GetModel(Int32.Parse(guid));
+        Maticsoft.Model.ConLinks entity = dalLinks.GetModel(Int32.Parse(guid));
         lbl_nate.Text = entity.link_notes;
         lbl_title.Text = entity.link_name;
         lbl_url.Text = entity.link_url;

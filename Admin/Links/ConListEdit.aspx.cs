@@ -69,14 +69,13 @@ public partial class Admin_Links_ConListEdit : AdminPage
     //为控件赋值
     protected void SetValue(bool isView)
     {
-        Maticsoft.Model.ConLinks entity = new Maticsoft.Model.ConLinks();
-        entity = llinks.GetModel(Convert.ToInt32(guid));
+        Maticsoft.Model.ConLinks entity = llinks.GetModel(Convert.ToInt32(guid));
         CategoryId_Display.Text = category.GetTitleByID(entity.CategoryId.ToString().Trim());
         CategoryId.Value = entity.CategoryId.ToString().Trim();
-        txt_lrry.Text = laccount.GetAccountNameById(Convert.ToInt32(entity.InputBy)).ToString();
-        if (entity.link_status.ToString().Trim() == "draft")
+        txt_lrry.Text = laccount.GetAccountNameById(Convert.ToInt32(entity.InputBy));
+        if (entity.link_status.Trim() == "draft")
         {
-            txt_password.Text = entity.link_Pwd.ToString();
+            txt_password.Text = entity.link_Pwd;
             rdIspublic.Items.FindByValue("0").Selected = true;
         }
         else
@@ -90,7 +89,7 @@ public partial class Admin_Links_ConListEdit : AdminPage
         txtLrTime.Text = entity.link_updated.ToString();
         txtNotes.Text = entity.link_notes;
         txtUrl.Text = entity.link_url;
-        rb_list_target.Items.FindByValue(entity.link_target.ToString().Trim()).Selected = true;
+        rb_list_target.Items.FindByValue(entity.link_target.Trim()).Selected = true;
 
     }
     //保存按钮事件
@@ -114,7 +113,7 @@ public partial class Admin_Links_ConListEdit : AdminPage
             entity.link_image = "../../Images/zanque.jpg";//默认图片存储位置zanque
         }
         entity.link_notes = txtNotes.Text.Trim();
-        entity.link_target = rb_list_target.SelectedValue.ToString();
+        entity.link_target = rb_list_target.SelectedValue;
         entity.link_description = txt_desc.Text.Trim();
         entity.link_url = txtUrl.Text.Trim();
         if (rdIspublic.SelectedValue.Equals("0"))
@@ -184,7 +183,7 @@ public partial class Admin_Links_ConListEdit : AdminPage
             return;
         }
         CategoryId.Value = cid.ToString();
-        CategoryId_Display.Text = category.GetModel(cid).c_name.ToString();
+        CategoryId_Display.Text = category.GetModel(cid).c_name;
     }
     #endregion
 

@@ -54,7 +54,7 @@ public partial class Admin_PwdMsg_ConPwdEdit : AdminPage
         txt_desc.Text = password.pw_Detail;
         hf_pwd.Value = password.pw_ContentPwd.Trim();
         txt_pwd.Text = password.pw_ContentPwd;
-        txt_date.Text = (password.pw_inputTime).ToString();
+        txt_date.Text = password.pw_inputTime.ToString();
 
         txt_c_name.Text = category.GetModel(password.CategoryId.Value).c_name;
         hf_categoryId.Value = password.CategoryId.ToString();
@@ -62,7 +62,7 @@ public partial class Admin_PwdMsg_ConPwdEdit : AdminPage
 
     protected void BtnSave_Click(object sender, EventArgs e)
     {
-        if (action.Equals("Add"))
+        if (action.Equals(AdminPage.ACTION_ADD))
         {
             hf_isSave.Value = "1";
         }
@@ -130,7 +130,7 @@ public partial class Admin_PwdMsg_ConPwdEdit : AdminPage
             return;
         }
         hf_categoryId.Value = cid.ToString();
-        txt_c_name.Text = category.GetModel(cid).c_name.ToString();
+        txt_c_name.Text = category.GetModel(cid).c_name;
       
     }
 

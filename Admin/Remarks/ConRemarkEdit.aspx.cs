@@ -63,9 +63,9 @@ public partial class Admin_Remarks_RemarkEdit : AdminPage
     protected void SetValue(bool isView)
     {
         entity = dalRemark.GetModel(Convert.ToInt32(guid));
-        txt_RemarkTitle.Text = entity.RemarkTitle.ToString();
+        txt_RemarkTitle.Text = entity.RemarkTitle;
         txt_lrry.Text = dalAccount.GetAccountNameById(Convert.ToInt32(entity.InputBy)) + "";
-        txt_RemarkAddress.Text = entity.RemarkAddress.ToString();
+        txt_RemarkAddress.Text = entity.RemarkAddress;
         txtTimeFs.Value = entity.RemarkTime.ToString();
         DataSet ds;
 
@@ -81,18 +81,18 @@ public partial class Admin_Remarks_RemarkEdit : AdminPage
             rdIsSuc1.Checked = false;
         }
 
-        if (entity.RemarkStatue.ToString().Trim() == "draft")
+        if (entity.RemarkStatue.Trim() == "draft")
         {
-            txt_password.Text = entity.RemarkPassWord.ToString();
+            txt_password.Text = entity.RemarkPassWord;
             rdIspublic0.Checked = true;
             rdIspublic1.Checked = false;
-            txt_password.Enabled = true; ;
+            txt_password.Enabled = true;
         }
         else
         {
             rdIspublic1.Checked = true;
             rdIspublic0.Checked = false;
-        };
+        }
 
         if (entity.CategoryId != null)
         {
@@ -106,7 +106,7 @@ public partial class Admin_Remarks_RemarkEdit : AdminPage
             StrHelper.Bind_ddl_dept(ds, ref ddl_personList);
             ddl_personList.Items.FindByValue(entity.PersonId.ToString()).Selected = true;
         }
-        txt_detail.Text = entity.RemarkDetail.ToString();
+        txt_detail.Text = entity.RemarkDetail;
     }
 
     protected void btnSave_Click(object sender, EventArgs e)

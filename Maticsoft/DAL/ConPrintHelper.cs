@@ -14,7 +14,6 @@ namespace Maticsoft.DAL
         /// <returns></returns>
         public DataSet PrintJz(decimal totalMoney, decimal shouRu, decimal zhiChu)
         {
-            DataSet ds = new DataSet();
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select iif(jz_Type=0,'支出','收入') as 收支类型,jz_xf_Type as 消费类型,jz_xf_Address as 消费地点,");
             strSql.Append("jz_Money as 收支金额,jz_Desc as 收支说明,");
@@ -22,7 +21,7 @@ namespace Maticsoft.DAL
             strSql.Append("jz_temp1 as 录入时间,jz_temp2 as 备注,p.PerName as 相关人员,c_name as 所属类别,AccountName as 录入人员 ");
             strSql.Append("from ConJiZhang as j,ConCategory as c,SysAccount as a,SysPersonnel as p ");
             strSql.Append("where j.CategoryId=c.c_id and j.InputBy=a.SysAccountId and j.personId=p.perid ");
-            ds = DbHelperSQL.Query(strSql.ToString());//读取记帐本所有记录的值
+            DataSet ds = DbHelperSQL.Query(strSql.ToString());//读取记帐本所有记录的值
 
             DataRow dr = ds.Tables[0].NewRow();
             ds.Tables[0].Rows.Add(dr);//增加一个空白行
@@ -48,13 +47,10 @@ namespace Maticsoft.DAL
         /// <returns></returns>
         public DataSet PrintLinks()
         {
-            DataSet ds = new DataSet();
-            string strSql = "";
-            strSql = "select iif(link_visible='public','公开','私有') as 是否公开,link_name as 链接名称,link_url as 链接地址 ,link_image as 图片地址,";
+            string strSql = "select iif(link_visible='public','公开','私有') as 是否公开,link_name as 链接名称,link_url as 链接地址 ,link_image as 图片地址,";
             strSql += "link_target as 打开方式,link_description as 链接描述,link_notes as 链接注解,";
             strSql += "InputBy as 录入人员,CategoryId as 所属类别  from ConLinks ";
-            ds = DbHelperSQL.Query(strSql);
-            return ds;
+            return DbHelperSQL.Query(strSql);
         }
 
         #endregion

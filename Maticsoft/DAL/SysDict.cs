@@ -78,12 +78,10 @@ namespace Maticsoft.DAL
         /// </summary>
         public DataTable GetDictDtl()
         {
-            DataTable dtl = new DataTable();
             string sql = @"select a.SysDictId,a.DictType,a.DictName,a.DictDesc,a.DictOrder,a.IsValid,a.Creator,a.CreateTime, 
                             b.SysDictDtlId,b.DictDtlItem,b.DictDtlValue1,b.DictDtlValue2,b.DictDtlOrder,b.ExtValue1,b.ExtValue2
                             from SysDict a,SysDictDetail b where a.SysDictId=b.SysDictId and a.IsValid=1 and b.IsValid=1 ";
-            dtl = DbHelperSQL.Query(sql).Tables[0];
-            return dtl;
+            return DbHelperSQL.Query(sql).Tables[0];
         }
         /// <summary>
         /// 根据dictid获得字典的值
@@ -109,10 +107,8 @@ namespace Maticsoft.DAL
         /// </summary>
         public DataTable GetDictDetailInfo()
         {
-            DataTable dtl = new DataTable();
             string sql = @"SELECT SysDictDtlId,SysDictId,DictDtlItem,DictDtlValue1,DictDtlValue2,DictDtlOrder,IsValid,ExtValue1,ExtValue2 FROM SysDictDetail";
-            dtl = DbHelperSQL.Query(sql).Tables[0];
-            return dtl;
+            return DbHelperSQL.Query(sql).Tables[0];
         }
         /// <summary>
         /// 根据dictid获得字典的值
@@ -129,8 +125,7 @@ namespace Maticsoft.DAL
         public DataTable GetDictDetailInfo(string dictType)
         {
             int dictId =GetDictIdByDictType(dictType);
-            DataTable allDict = new DataTable();
-            allDict = GetDictDetailInfo();
+            DataTable allDict = GetDictDetailInfo();
             DataRow[] dataRows = allDict.Select(" SysDictId=" + dictId);
 
             return CreateDataTable(dataRows, 1);
