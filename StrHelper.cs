@@ -394,11 +394,11 @@ public class StrHelper
     /// 单选数据绑定
     /// </summary>
     /// <param name="rblist"></param>
-    /// <param name="dr"></param>
-    public static void BindTreeNode(ref RadioButtonList rblist, ref DataTable dr)
+    /// <param name="dt"></param>
+    public static void BindTreeNode(ref RadioButtonList rblist, ref DataTable dt)
     {
         rblist.Items.Clear();
-        rblist.DataSource = dr;
+        rblist.DataSource = dt;
         rblist.DataBind();
         rblist.Items.FindByValue("2").Selected = true;
     }
@@ -460,10 +460,10 @@ public class StrHelper
     /// </summary>
     /// <param name="columnName"></param>
     /// <param name="tableName"></param>
-    /// <param name="tempNum"></param>
-    public static int GetMaxId(string columnName, string tableName, int tempNum)
+    /// <param name="increment"></param>
+    public static int GetMaxId(string columnName, string tableName, int increment)
     {
-        return Maticsoft.DBUtility.DbHelperSQL.GetMaxID(columnName, tableName) + tempNum;
+        return Maticsoft.DBUtility.DbHelperSQL.GetMaxID(columnName, tableName) + increment;
     }
 
     /// <summary>

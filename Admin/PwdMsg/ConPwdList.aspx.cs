@@ -72,18 +72,18 @@ public partial class Admin_PwdMsg_ConPwdList : AdminPage
 
     private void searchPasswords(string sWhere)
     {
-        DataView ds;
+        DataView dv;
         if (sWhere != null)
         {
-            ds = dal.GetList(sWhere.Replace(" where 1=1 ", " 1=1 ")).Tables[0].DefaultView;
+            dv = dal.GetList(sWhere.Replace(" where 1=1 ", " 1=1 ")).Tables[0].DefaultView;
         }
         else
         {
-            ds = dal.GetList(IsAdminLogin() ? "" : " InputBy=" + AdminPage.CurrentUserId).Tables[0].DefaultView;
+            dv = dal.GetList(IsAdminLogin() ? "" : " InputBy=" + AdminPage.CurrentUserId).Tables[0].DefaultView;
         }
-        AspNetPager1.RecordCount = ds.Count;
+        AspNetPager1.RecordCount = dv.Count;
         PagedDataSource ps = new PagedDataSource();
-        ps.DataSource = ds;
+        ps.DataSource = dv;
         ps.AllowPaging = true;
         ps.CurrentPageIndex = AspNetPager1.CurrentPageIndex - 1;
         ps.PageSize = AspNetPager1.PageSize;
