@@ -33,7 +33,6 @@ public class Admin_SysDictDetail : AdminPage
 
     String guid = "";
     String action = "";
-    String source = "";
     protected void Page_Load(object sender, EventArgs e)
     {
         action = Request.QueryString["action"] == null ? "" : Request.QueryString["action"];

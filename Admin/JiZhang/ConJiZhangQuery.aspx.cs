@@ -30,8 +30,6 @@ public partial class Admin_JiZhang_ConJiZhangQuery : AdminPage
     DataTable dtSr = new DataTable();
     DataTable dtZc = new DataTable();
     string sql = "";
-    string strSr = "";
-    string strZc = "";
 
     protected void Page_Load(object sender, EventArgs e)
     {

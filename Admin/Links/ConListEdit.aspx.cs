@@ -16,7 +16,6 @@ public partial class Admin_Links_ConListEdit : AdminPage
     public bool selectMany;
     private string guid = "";
     private string action = "";
-    private string strMsg = "";
     private Maticsoft.DAL.ConCategory category = new Maticsoft.DAL.ConCategory();
     Maticsoft.DAL.ConLinks llinks = new Maticsoft.DAL.ConLinks();
     public DataTable dtree = new DataTable();

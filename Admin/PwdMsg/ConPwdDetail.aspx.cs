@@ -14,11 +14,9 @@ using System.Security.Cryptography.X509Certificates;
 
 public partial class Admin_PwdMsg_ConPwdDetail : AdminPage
 {
-    private int accountId;
     private string guid = "";
     private string action = "";    
     private string encodepwd="";
-    private string account = "";
     Maticsoft.Model.ConPassword password = new Maticsoft.Model.ConPassword();
     Maticsoft.DAL.ConPassword dal = new Maticsoft.DAL.ConPassword();
  

@@ -18,8 +18,6 @@ public partial class Admin_PwdMsg_ConPwdEdit : AdminPage
     private int accountId;
     private string guid = "";
     private string action = "";
-    private string encodepwd="";
-    private string account = "";
     Maticsoft.Model.ConPassword password = new Maticsoft.Model.ConPassword();
     Maticsoft.DAL.ConPassword dal = new Maticsoft.DAL.ConPassword();
     Maticsoft.DAL.ConCategory category = new Maticsoft.DAL.ConCategory();
